@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class colliderAssignment
+{
+	public UnityEngine.GameObject GO;
+
+	public UnityEngine.Vector3 scale;
+
+	public UnityEngine.Vector3 centerPoint;
+}

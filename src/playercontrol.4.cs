@@ -1,0 +1,447 @@
+using UnityEngine;
+
+public partial class Playercontrol: MonoBehaviour {
+	virtual public void  fireBullet() {
+		closestZombie = null;
+		otherScriptFireBullet = null;
+		lastDistance = 1000f;
+		thisDistance = 0;
+		float tempx = 0;
+		float tempy = 0;
+		if (weapon == 1 && pistolAmmo > 0) {
+			pistolAmmo--;
+			fireCooldown = .15f;
+			tempParticleTransform = (shellCasingDepot.Find("shell" + whichShell));
+			tempParticleTransform.position = shellReference.position + new Vector3(.3f * myTransform.localScale.x, .18f, -.1f);
+			tempParticleTransform.rotation = Quaternion.identity;
+			whichShell++;
+			if (whichShell > 18) {
+				whichShell = 1;
+			}
+			shells.Push(tempParticleTransform);
+			shellsX.Push(Random.Range(1.7f, 3.7f) * myTransform.localScale.x);
+			shellsY.Push(Random.Range(5.1f, 7.2f));
+			shellsSpin.Push(Random.Range(-1.7f, -5.1f) * myTransform.localScale.x);
+			shellsMaterial.Push(1);
+			GameObject[] tempzl5 = (zombieList as GameObject[]);
+			for (int tempzli5 = 0; tempzli5 < tempzl5.Length; tempzli5++) {
+				GameObject individual = (tempzl5[tempzli5] as GameObject);
+				if (individual) {
+					thisDistance = myTransform.position.x - individual.transform.position.x;
+					if (thisDistance * myTransform.localScale.x > 0) {
+						if (thisDistance * myTransform.localScale.x < lastDistance) {
+							closestZombie = individual;
+							lastDistance = Mathf.Abs(thisDistance);
+						}
+					}
+				}
+			}
+			if (closestZombie) {
+				otherScriptFireBullet = (ZombieScript)closestZombie.GetComponent("ZombieScript");
+				otherScriptFireBullet.dealDamage(pistolDamage[pistolTier - 1], 1);
+			}
+			ammoDisplay();
+			if (pistolTier == 3) {
+				if (soundToggler == 0) {
+					handgun2aSound.pitch = (Random.Range(.9f, 1.1f));
+					handgun2aSound.Play();
+					soundToggler = 1;
+				}
+				else {
+					handgun2bSound.pitch = (Random.Range(.9f, 1.1f));
+					handgun2bSound.Play();
+					soundToggler = 0;
+				}
+			}
+			else {
+				if (soundToggler == 0) {
+					handgun1Sound.pitch = Random.Range(.9f, 1.1f);
+					handgun1Sound.Play();
+					soundToggler = 1;
+				}
+				else {
+					handgun1bSound.pitch = Random.Range(.9f, 1.1f);
+					handgun1bSound.Play();
+					soundToggler = 0;
+				}
+			}
+		}
+		else if (weapon == 2 && shotgunAmmo > 0) {
+			shotgunAmmo--;
+			fireCooldown = .4f;
+			tempParticleTransform = (shellCasingDepot.Find("shotty" + whichShotty));
+			tempParticleTransform.position = shellReference.position + new Vector3(.8f * myTransform.localScale.x, .18f, .1f);
+			tempParticleTransform.rotation = Quaternion.identity;
+			whichShotty++;
+			if (whichShotty > 2) {
+				whichShotty = 1;
+			}
+			shells.Push(tempParticleTransform);
+			shellsX.Push(Random.Range(1.7f, 3.7f) * myTransform.localScale.x);
+			shellsY.Push(Random.Range(6.1f, 8.2f));
+			shellsSpin.Push(Random.Range(-3.7f, -5.1f) * myTransform.localScale.x);
+			shellsMaterial.Push(1);
+			GameObject[] tempzl6 = (zombieList as GameObject[]);
+			for (int tempzli6 = 0; tempzli6 < tempzl6.Length; tempzli6++) {
+				GameObject individual = (tempzl6[tempzli6] as GameObject);
+				if (individual) {
+					thisDistance = myTransform.position.x - individual.transform.position.x;
+					if (thisDistance * myTransform.localScale.x > 0) {
+						if (thisDistance * myTransform.localScale.x < lastDistance) {
+							closestZombie = individual;
+							lastDistance = Mathf.Abs(thisDistance);
+						}
+					}
+				}
+			}
+			if (closestZombie) {
+				damage = shotgunDamage[shotgunTier - 1];
+				otherScriptFireBullet = (ZombieScript)closestZombie.GetComponent("ZombieScript");
+				otherScriptFireBullet.dealDamage(Mathf.Clamp(damage + damage * 4 - Mathf.RoundToInt(lastDistance * 5), 1, 100), 1);
+			}
+			ammoDisplay();
+			if (Random.Range(0, 2) == 0) {
+				shotgun1Sound.Play();
+			}
+			else {
+				shotgun2Sound.Play();
+			}
+		}
+		else if (weapon == 3 && automaticAmmo > 0) {
+			automaticAmmo--;
+			fireCooldown = automaticROF[automaticTier - 1];
+			tempParticleTransform = (shellCasingDepot.Find("shell" + whichShell));
+			if (automaticTier == 1) {
+				tempParticleTransform.position = shellReference.position + new Vector3(.3f * myTransform.localScale.x, .18f, -.1f);
+			}
+			else {
+				tempParticleTransform.position = shellReference.position + new Vector3(.9f * myTransform.localScale.x, 0, .1f);
+			}
+			tempParticleTransform.rotation = Quaternion.identity;
+			whichShell++;
+			if (whichShell > 18) {
+				whichShell = 1;
+			}
+			shells.Push(tempParticleTransform);
+			shellsX.Push(Random.Range(1.7f, 3.7f) * myTransform.localScale.x);
+			shellsY.Push(Random.Range(5.1f, 7.2f));
+			shellsSpin.Push(Random.Range(-1.7f, -5.1f) * myTransform.localScale.x);
+			shellsMaterial.Push(1);
+			GameObject[] tempzl7 = (zombieList as GameObject[]);
+			for (int tempzli7 = 0; tempzli7 < tempzl7.Length; tempzli7++) {
+				GameObject individual = (tempzl7[tempzli7] as GameObject);
+				if (individual) {
+					thisDistance = myTransform.position.x - individual.transform.position.x;
+					if (thisDistance * myTransform.localScale.x > 0) {
+						if (thisDistance * myTransform.localScale.x < lastDistance) {
+							closestZombie = individual;
+							lastDistance = Mathf.Abs(thisDistance);
+						}
+					}
+				}
+			}
+			if (closestZombie) {
+				otherScriptFireBullet = (ZombieScript)closestZombie.GetComponent("ZombieScript");
+				otherScriptFireBullet.dealDamage(automaticDamage[automaticTier - 1], 1);
+			}
+			ammoDisplay();
+			if (automaticTier == 3) {
+				minigun1Sound.pitch = Random.Range(.9f, 1.1f);
+				minigun1Sound.Play();
+			}
+			else if (soundToggler == 0) {
+				automatic1Sound.pitch = Random.Range(.9f, 1.1f);
+				automatic1Sound.Play();
+				soundToggler = 1;
+			}
+			else {
+				automatic1bSound.pitch = Random.Range(.9f, 1.1f);
+				automatic1bSound.Play();
+				soundToggler = 0;
+			}
+		}
+		else if (weapon == 4 && explosiveAmmo > 0) {
+			explosiveAmmo--;
+			fireCooldown = .55f;
+			tempx = 2.65f * -myTransform.localScale.x;
+			GameObject[] tempzl8 = (zombieList as GameObject[]);
+			for (int tempzli8 = 0; tempzli8 < tempzl8.Length; tempzli8++) {
+				GameObject individual = (tempzl8[tempzli8] as GameObject);
+				if (individual) {
+					thisDistance = myTransform.position.x - individual.transform.position.x;
+					if (thisDistance * myTransform.localScale.x > 0) {
+						if (thisDistance * myTransform.localScale.x < lastDistance) {
+							closestZombie = individual;
+							lastDistance = Mathf.Abs(thisDistance);
+						}
+					}
+				}
+			}
+			if (closestZombie) {
+				tempx = closestZombie.transform.position.x - myTransform.position.x;
+			}
+			if (Mathf.Abs(tempx) < .8f * explosiveTier) {
+				tempx = .8f * explosiveTier * -myTransform.localScale.x;
+			}
+			if (explosiveTier == 1) {
+				generateExplosion(new Vector3(1.5f, 1.5f, 1.5f), tempx);
+			}
+			else if (explosiveTier == 2) {
+				generateExplosion(new Vector3(2.1f, 2.1f, 2.1f), tempx);
+			}
+			else if (explosiveTier == 3) {
+				generateExplosion(new Vector3(2.7f, 2.7f, 2.7f), tempx);
+			}
+			GameObject[] tempzl9 = (zombieList as GameObject[]);
+			for (int tempzli9 = 0; tempzli9 < tempzl9.Length; tempzli9++) {
+				GameObject individual = (tempzl9[tempzli9] as GameObject);
+				if (individual) {
+					thisDistance = myTransform.position.x - individual.transform.position.x;
+					if (thisDistance * myTransform.localScale.x > Mathf.Abs(tempx) - .8f * explosiveTier && thisDistance * myTransform.localScale.x < Mathf.Abs(tempx) + .8f * explosiveTier) {
+						otherScriptFireBullet = (ZombieScript)individual.GetComponent("ZombieScript");
+						otherScriptFireBullet.dealDamage(explosiveDamage[explosiveTier - 1], 2);
+					}
+				}
+			}
+			ammoDisplay();
+			explosionSound.pitch = Random.Range(.9f, 1.1f);
+			explosionSound.Play();
+		}
+		else if (weapon == 5 && sustainedAmmo > 0) {
+			sustainedAmmo--;
+			fireCooldown = .1f;
+			tempy = sustainedRange[sustainedTier - 1];
+			if (sustainedTier == 1) {
+				damageType = 3;
+			}
+			else if (sustainedTier == 2) {
+				damageType = 4;
+			}
+			else if (sustainedTier == 3) {
+				damageType = 5;
+			}
+			GameObject[] tempzl10 = (zombieList as GameObject[]);
+			for (int tempzli10 = 0; tempzli10 < tempzl10.Length; tempzli10++) {
+				GameObject individual = (tempzl10[tempzli10] as GameObject);
+				if (individual) {
+					thisDistance = myTransform.position.x - individual.transform.position.x;
+					if (thisDistance * myTransform.localScale.x > 0) {
+						if (thisDistance * myTransform.localScale.x < tempy) {
+							otherScriptFireBullet = (ZombieScript)individual.GetComponent("ZombieScript");
+							otherScriptFireBullet.dealDamage(sustainedDamage[sustainedTier - 1], damageType);
+							if (damageType == 3) {
+								chainsawingSomething = true;
+							}
+						}
+					}
+				}
+			}
+			if (sustainedTier == 3) {
+				laserRoot.position = shellReference.position;
+				laserRoot.localScale = new Vector3(myTransform.localScale.x, laserRoot.localScale.y, laserRoot.localScale.z);
+				if (laserAnimation["laser"].enabled == true) {
+					laserAnimation["laser"].normalizedTime = .1f;
+				}
+				else {
+					laserAnimation.Play();
+				}
+			}
+			ammoDisplay();
+			if (sustainedTier == 1) {
+				if (!(chainsawSound.volume == 0)) {
+					chainsawSound.volume = Random.Range(.6f, .8f);
+				}
+				chainsawSound.pitch = Random.Range(1f, 1.1f);
+				chainsawSound.Play();
+			}
+			else if (sustainedTier == 2) {
+				if (!flamerLoopSound.isPlaying) {
+					flamerLoopSound.Play();
+					flamerBurstSound.pitch = Random.Range(.9f, 1.1f);
+					flamerBurstSound.Play();
+				}
+			}
+			else if (sustainedTier == 3) {
+				if (!laserLoopSound.isPlaying) {
+					laserLoopSound.Play();
+					laserBurstSound.pitch = Random.Range(.9f, 1.1f);
+					laserBurstSound.Play();
+				}
+			}
+		}
+		else {
+			fireCooldown = 3f;
+			dryFireSound.Play();
+			fireAnim.enabled = false;
+			runningfireAnim.enabled = false;
+		}
+	}
+	virtual public void  animateParticles() {
+		Transform shellTransform = null;
+		tempSpawn = null;
+		float tempy = 0;
+		Vector3 tempvector;
+		int x = 0;
+		x = 0;
+		for (; x < shells.length; x++) {
+			tempMaterial = System.Convert.ToInt32(shellsMaterial[x]);
+			if (tempMaterial != 6) {
+				shellTransform = (shells[x] as Transform);
+				tempX = System.Convert.ToSingle(shellsX[x]);
+				tempY = System.Convert.ToSingle(shellsY[x]);
+				tempSpin = System.Convert.ToSingle(shellsSpin[x]);
+				shellTransform.Translate(tempX * Time.deltaTime, tempY * Time.deltaTime, 0, Space.World);
+				if (tempSpin != 777) {
+					shellTransform.Rotate(0, 0, tempSpin * 360 * Time.deltaTime);
+				}
+				else if (tempX > 0) {
+					angleCalc = Mathf.Clamp(tempY + 10, 0, 20) / 2;
+					tempy = angleCalc * 18 + 180;
+					tempvector = shellTransform.localEulerAngles;
+					tempvector.z = tempy;
+					shellTransform.localEulerAngles = tempvector;
+				}
+				else {
+					angleCalc = (Mathf.Clamp(tempY - 10, -20, 0)) / 2;
+					tempy = angleCalc * -18;
+					tempvector = shellTransform.localEulerAngles;
+					tempvector.z = tempy;
+					shellTransform.localEulerAngles = tempvector;
+				}
+				shellsY[x] = tempY - 35 * Time.deltaTime;
+				if (tempMaterial == 1) {
+					if (shellTransform.position.y <= .08f && tempY >= -8) {
+						shellTransform.position = new Vector3(shellTransform.position.x, -5, shellTransform.position.z);
+						shells.RemoveAt(x);
+						shellsX.RemoveAt(x);
+						shellsY.RemoveAt(x);
+						shellsSpin.RemoveAt(x);
+						shellsMaterial.RemoveAt(x);
+					}
+					else if (shellTransform.position.y <= .08f) {
+						shellTransform.position = new Vector3(shellTransform.position.x, .08f, shellTransform.position.z);
+						shellsY[x] = tempY * -.5f;
+					}
+				}
+				else {
+					if (tempMaterial == 2) {
+						if (shellTransform.position.y <= .08f) {
+							tempSpawn = (shellCasingDepot.Find("pile" + whichMeatPile));
+							tempSpawn.position = shellTransform.position;
+							tempSpawn.position = new Vector3(tempSpawn.position.x, -.02f, tempSpawn.position.z);
+							tempSpawn.position = new Vector3(tempSpawn.position.x, tempSpawn.position.y, tempSpawn.position.z + .1f);
+							tempSpawn.rotation = Quaternion.identity;
+							whichMeatPile++;
+							if (whichMeatPile > 5) {
+								whichMeatPile = 1;
+							}
+							shellTransform.position = new Vector3(shellTransform.position.x, -5, shellTransform.position.z);
+							shells.RemoveAt(x);
+							shellsX.RemoveAt(x);
+							shellsY.RemoveAt(x);
+							shellsSpin.RemoveAt(x);
+							shellsMaterial.RemoveAt(x);
+							continue;
+						}
+					}
+					if (tempMaterial == 3) {
+						if (shellTransform.position.y <= .08f) {
+							tempSpawn = (shellCasingDepot.Find("bonepile" + whichBonepile));
+							tempSpawn.position = shellTransform.position;
+							tempSpawn.position = new Vector3(tempSpawn.position.x, -.02f, tempSpawn.position.z);
+							tempSpawn.position = new Vector3(tempSpawn.position.x, tempSpawn.position.y, tempSpawn.position.z + .1f);
+							tempSpawn.rotation = Quaternion.identity;
+							whichBonepile++;
+							if (whichBonepile > 5) {
+								whichBonepile = 1;
+							}
+							shellTransform.position = new Vector3(shellTransform.position.x, -5, shellTransform.position.z);
+							shells.RemoveAt(x);
+							shellsX.RemoveAt(x);
+							shellsY.RemoveAt(x);
+							shellsSpin.RemoveAt(x);
+							shellsMaterial.RemoveAt(x);
+							continue;
+						}
+					}
+					if (tempMaterial == 4) {
+						if (shellTransform.position.y <= .08f) {
+							tempSpawn = (shellCasingDepot.Find("puddle" + whichPuddle));
+							tempSpawn.position = shellTransform.position;
+							tempSpawn.position = new Vector3(tempSpawn.position.x, -.02f, tempSpawn.position.z);
+							tempSpawn.position = new Vector3(tempSpawn.position.x, tempSpawn.position.y, tempSpawn.position.z + .1f);
+							tempSpawn.rotation = Quaternion.identity;
+							whichPuddle++;
+							if (whichPuddle > 15) {
+								whichPuddle = 1;
+							}
+							shellTransform.position = new Vector3(shellTransform.position.x, -5, shellTransform.position.z);
+							shells.RemoveAt(x);
+							shellsX.RemoveAt(x);
+							shellsY.RemoveAt(x);
+							shellsSpin.RemoveAt(x);
+							shellsMaterial.RemoveAt(x);
+							continue;
+						}
+					}
+					if (tempMaterial == 5) {
+						if (shellTransform.position.y <= .08f) {
+							shellTransform.position = new Vector3(shellTransform.position.x, -5, shellTransform.position.z);
+							shells.RemoveAt(x);
+							shellsX.RemoveAt(x);
+							shellsY.RemoveAt(x);
+							shellsSpin.RemoveAt(x);
+							shellsMaterial.RemoveAt(x);
+						}
+					}
+				}
+			}
+		}
+	}
+	virtual public void  cameraAnimation() {
+		if (!indoors) {
+			if (myTransform.localScale.x == 1) {
+				cameraTransform.position = new Vector3(Mathf.Lerp(cameraTransform.position.x, myTransform.position.x - .7f, 5.5f * Time.deltaTime), cameraTransform.position.y, cameraTransform.position.z);
+				cameraTransform.position = new Vector3(cameraTransform.position.x, Mathf.Lerp(cameraTransform.position.y, .8321476f, 5.5f * Time.deltaTime), cameraTransform.position.z);
+			}
+			else {
+				cameraTransform.position = new Vector3(Mathf.Lerp(cameraTransform.position.x, myTransform.position.x + .7f, 5.5f * Time.deltaTime), cameraTransform.position.y, cameraTransform.position.z);
+				cameraTransform.position = new Vector3(cameraTransform.position.x, Mathf.Lerp(cameraTransform.position.y, .8321476f, 5.5f * Time.deltaTime), cameraTransform.position.z);
+			}
+			if (cameraTransform.position.x > levelStart.position.x - 3) {
+				cameraTransform.position = new Vector3(levelStart.position.x - 3, cameraTransform.position.y, cameraTransform.position.z);
+			}
+			else if (cameraTransform.position.x < levelEnd.position.x + 3) {
+				cameraTransform.position = new Vector3(levelEnd.position.x + 3, cameraTransform.position.y, cameraTransform.position.z);
+			}
+		}
+		else if (indoors && !driving) {
+			cameraTransform.position = new Vector3(Mathf.Lerp(cameraTransform.position.x, door.position.x, 5.5f * Time.deltaTime), cameraTransform.position.y, cameraTransform.position.z);
+			cameraTransform.position = new Vector3(cameraTransform.position.x, Mathf.Lerp(cameraTransform.position.y, 1.1f, 5.5f * Time.deltaTime), cameraTransform.position.z);
+		}
+		else if (indoors && driving) {
+			cameraTransform.position = new Vector3(Mathf.Lerp(cameraTransform.position.x, door.position.x - 1.7f, 9.5f * Time.deltaTime), cameraTransform.position.y, cameraTransform.position.z);
+			cameraTransform.position = new Vector3(cameraTransform.position.x, Mathf.Lerp(cameraTransform.position.y, .8321476f, 9.5f * Time.deltaTime), cameraTransform.position.z);
+			if (cameraTransform.position.x > levelStart.position.x - 3) {
+				cameraTransform.position = new Vector3(levelStart.position.x - 3, cameraTransform.position.y, cameraTransform.position.z);
+			}
+			else if (cameraTransform.position.x < levelEnd.position.x + 3) {
+				cameraTransform.position = new Vector3(levelEnd.position.x + 3, cameraTransform.position.y, cameraTransform.position.z);
+			}
+		}
+	}
+	virtual public void  endlessSidewalk() {
+		if (sidewalk1.position.x - cameraTransform.position.x >= 8) {
+			sidewalk1.position = new Vector3(sidewalk1.position.x - 16, sidewalk1.position.y, sidewalk1.position.z);
+		}
+		else if (sidewalk1.position.x - cameraTransform.position.x < -8) {
+			sidewalk1.position = new Vector3(sidewalk1.position.x + 16, sidewalk1.position.y, sidewalk1.position.z);
+		}
+		else if (sidewalk2.position.x - cameraTransform.position.x >= 8) {
+			sidewalk2.position = new Vector3(sidewalk2.position.x - 16, sidewalk2.position.y, sidewalk2.position.z);
+		}
+		else if (sidewalk2.position.x - cameraTransform.position.x < -8) {
+			sidewalk2.position = new Vector3(sidewalk2.position.x + 16, sidewalk2.position.y, sidewalk2.position.z);
+		}
+	}
+}
