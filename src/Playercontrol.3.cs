@@ -236,6 +236,11 @@ public partial class Playercontrol : MonoBehaviour
         return new l(this).GetEnumerator();
     }
 
+    public virtual IEnumerator demo()
+    {
+        return new p(this).GetEnumerator();
+    }
+
     public virtual void returnToMenu()
     {
         myTransform.position = new Vector3(6.093491f, 0, 0);

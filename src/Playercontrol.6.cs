@@ -365,6 +365,36 @@ public partial class Playercontrol : MonoBehaviour
 		}
 	}
 	
+	public virtual void  mainMenuScores (){
+		GameObject[] oldDigits = GameObject.FindGameObjectsWithTag("digit");
+		for (int i = 0; i < oldDigits.Length; i++)
+		{
+			Destroy(oldDigits[i]);
+		}
+		
+		string recordSuffix = "";
+		if (difficulty == 1)
+		{
+			recordSuffix = "Easy";
+		}else if (difficulty == 3)
+		{
+			recordSuffix = "Hard";
+		}
+		
+		// The record level on the first row, the record kills on the one below it.
+		string[] records = {PlayerPrefs.GetInt("recordLevel"+recordSuffix).ToString(), PlayerPrefs.GetInt("recordKills"+recordSuffix).ToString()};
+		Transform digit;
+		for (int row = 0; row < records.Length; row++)
+		{
+			for (int i = 0; i < records[row].Length; i++)
+			{
+				digit = Instantiate (new Transform[] {level0, level1, level2, level3, level4, level5, level6, level7, level8, level9}[records[row][i]-'0'], menuScreen.position + new Vector3(-0.3f*i, -0.4f*row, -0.1f), Quaternion.identity) as Transform;
+				digit.parent = menuScreen;
+				digit.tag = "digit";
+			}
+		}
+	}
+	
 	public virtual void  buyStuff (Transform icon){
 		
 		if (godMode)

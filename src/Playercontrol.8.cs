@@ -16,6 +16,13 @@ public partial class Playercontrol : MonoBehaviour
 {
 	internal sealed partial class l : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
+		internal Playercontrol bw;
+		
+		public l(Playercontrol self_)
+		{
+			bw = self_;
+		}
+		
 		/// <summary>
 		/// Each call builds a new m from bw, so every enumeration starts in its own state.
 		/// </summary>
@@ -45,6 +52,126 @@ public partial class Playercontrol : MonoBehaviour
 			public m(Playercontrol self_)
 			{
 				cd = self_;
+			}
+			
+			/// <summary>
+			/// Waits out the death animation, shows the death screen with the lives left, fades
+			/// out, then restarts the level while lives remain, or goes back to the menu.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+					default:
+						return Yield(2, new WaitForSeconds(2f));
+					case 1:
+						return false;
+					case 2:
+						bx = (Transform)Object.Instantiate(cd.deathScreen, cd.cameraTransform.position + new Vector3(0, 0, -16.5f), Quaternion.identity);
+						cd.livesRenderer.enabled = true;
+						bz = cd.lives.ToString();
+						for (cb = 0; cb < bz.Length; cb++)
+						{
+							ca = (Transform)Object.Instantiate(new Transform[] {cd.level0, cd.level1, cd.level2, cd.level3, cd.level4, cd.level5, cd.level6, cd.level7, cd.level8, cd.level9}[bz[cb] - '0'], cd.livesDisplay.position + new Vector3(-0.3f * cb, 0, 0), Quaternion.identity);
+							ca.parent = bx;
+						}
+						return Yield(3, new WaitForSeconds(2.5f));
+					case 3:
+						cd.fader.active = true;
+						cc = (Fadein)cd.fader.GetComponent(typeof(Fadein));
+						cc.fadeType = "out";
+						return Yield(4, null);
+					case 4:
+						// Waits a frame at a time until the fader is fully opaque.
+						if (cc.renderer.material.color.a < 1)
+						{
+							return Yield(4, null);
+						}
+						Object.Destroy(bx.gameObject);
+						cd.livesRenderer.enabled = false;
+						if (cd.lives > 0)
+						{
+							cd.restartLevel();
+						}
+						else
+						{
+							cd.returnToMenu();
+						}
+						YieldDefault(1);
+						return false;
+				}
+			}
+		}
+	}
+	
+	/// <summary>
+	/// The level banner: levelAnnounce enumerates it once per level start. Its g shows the banner
+	/// with the level number beside it and has both gone after 3 s.
+	/// </summary>
+	[System.Serializable]
+	internal sealed class f : Boo.Lang.GenericGenerator<WaitForSeconds>
+	{
+		internal Playercontrol self;
+		public f(Playercontrol self_)
+		{
+			self = self_;
+		}
+		
+		public override global::System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
+		{
+			return new Playercontrol.f.g(self);
+		}
+		
+		[System.Serializable]
+		internal sealed class g : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
+		{
+			internal string levelString;
+			
+			internal Transform digit;
+			
+			internal int index;
+			
+			internal Playercontrol self;
+			
+			public g(Playercontrol self_)
+			{
+				self = self_;
+			}
+			
+			/// <summary>
+			/// One step: the digits are clones of level0..level9 parented to the banner, one
+			/// digit for each place, kept in levelDigit1..levelDigit3.
+			/// </summary>
+			public override bool MoveNext()
+			{
+				switch (_state) {
+					default:
+						self.levelTextObject.active = true;
+						self.levelTextRenderer.enabled = true;
+						levelString = self.level.ToString();
+						for (index = 0; index < levelString.Length; index++)
+						{
+							digit = (Transform)Object.Instantiate(new Transform[] {self.level0, self.level1, self.level2, self.level3, self.level4, self.level5, self.level6, self.level7, self.level8, self.level9}[levelString[index] - '0'], self.levelTextObject.transform.position + new Vector3(-0.6f - 0.3f * index, 0, 0), Quaternion.identity);
+							digit.parent = self.levelTextObject.transform;
+							if (index == 0)
+							{
+								self.levelDigit1 = digit;
+							}
+							else if (index == 1)
+							{
+								self.levelDigit2 = digit;
+							}
+							else
+							{
+								self.levelDigit3 = digit;
+							}
+							self.StartCoroutine_Auto(self.destroyAfterTimer(digit.gameObject, 3f));
+						}
+						self.StartCoroutine_Auto(self.HideLevelAnnounce());
+						YieldDefault(1);
+						return false;
+					case 1:
+						return false;
+				}
 			}
 		}
 	}
