@@ -421,7 +421,7 @@ public partial class Playercontrol : MonoBehaviour {
           StartCoroutine(leakyCode());
           
           //End of level detection
-          if (myTransform.position.x >= levelEnd.position.x + 2 && exitSequence == 0 && !demoMode) {
+          if (myTransform.position.x <= levelEnd.position.x + 2 && exitSequence == 0 && !demoMode) {
                 autoPilot = true;
                 exitSequence = 1;
                 levelClearTextRenderer.enabled = true;
@@ -430,7 +430,7 @@ public partial class Playercontrol : MonoBehaviour {
                     ejectFromCar();
                   }
             }
-          else if (myTransform.position.x >= levelEnd.position.x + 2 && exitSequence == 2) { //Player reloads, and steps out of the shop.
+          else if (myTransform.position.x <= levelEnd.position.x + 2 && exitSequence == 2) { //Player reloads, and steps out of the shop.
                 autoPilot = true;
                 exitSequence = 3;
             }
@@ -498,7 +498,7 @@ public partial class Playercontrol : MonoBehaviour {
                     myTransform.localScale = new Vector3(-1, myTransform.localScale.y, myTransform.localScale.z);
                     }
                 myAnimation.CrossFade("run" + animset, 0.15f);
-                if (myTransform.position.x <= levelStart.position.x) {
+                if (myTransform.position.x > levelStart.position.x) {
                     myTransform.position = new Vector3(levelStart.position.x, myTransform.position.y, myTransform.position.z);
                     }
                 }

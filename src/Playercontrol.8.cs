@@ -312,7 +312,7 @@ public partial class Playercontrol : MonoBehaviour
 						self.zombieAnims[0].Play("emerge");
 						self.zombieScripts[0].underground = true;
 						self.zombieObjects[0].tag = "Zombie";
-						self.assignZombieValues(self.nextZombie);
+						self.assignZombieValues(0);
 						// The dirt is placed 0.07 further on z than the zombie, and hideDirt(0) is
 						// started on slot 0.
 						self.dirtList[0].position = self.zombiePen[0].position + new Vector3(0, 0, 0.07f);

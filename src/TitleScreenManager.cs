@@ -825,6 +825,7 @@ public class TitleScreenManager : MonoBehaviour
 		playerScript.swingSound.volume = 0.7f;
 		playerScript.meleeHitSound.volume = 1;
 		playerScript.swordHitSound.volume = 0.5f;
+		playerScript.carDoorSound.volume = 1;
 		playerScript.engineStartSound.volume = 1;
 		playerScript.engineLoopSound.volume = 1;
 		playerScript.peelOffSound.volume = 1;

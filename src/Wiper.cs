@@ -12,7 +12,7 @@ public class Wiper : MonoBehaviour
     {
         if (!(this.transform.localPosition.x <= (float)-10.8))
         {
-            this.transform.Translate(26 * Time.deltaTime, (float)0, (float)0);
+            this.transform.Translate(-26 * Time.deltaTime, (float)0, (float)0);
         }
         else
         {
