@@ -102,13 +102,13 @@ public class Host
 		if (!p.gameActive)
 			return "title timer " + scene.menu.timer.ToString("0.##", CultureInfo.InvariantCulture);
 		return string.Format(CultureInfo.InvariantCulture,
-			"game: level {0} lives {1} health {2}/{3} cash {4} weapon {5} ammo {6}/{7}/{8}/{9}/{10} tiers {11}/{12}/{13}/{14}/{15} melee {16} owned {17} zombies {18} kills {19} exit {20} indoors {21} driving {22} x {23:0.00}{24}",
+			"game: level {0} skin {25} lives {1} health {2}/{3} cash {4} weapon {5} ammo {6}/{7}/{8}/{9}/{10} tiers {11}/{12}/{13}/{14}/{15} melee {16} owned {17} zombies {18} kills {19} exit {20} indoors {21} driving {22} x {23:0.00}{24}",
 			p.level, p.lives, p.health, p.maxHealth, p.cash, p.weapon,
 			p.pistolAmmo, p.shotgunAmmo, p.automaticAmmo, p.explosiveAmmo, p.sustainedAmmo,
 			p.pistolTier, p.shotgunTier, p.automaticTier, p.explosiveTier, p.sustainedTier, p.meleeTier,
 			p.weaponsOwned, GameObject.FindGameObjectsWithTag("Zombie").Length, p.zombiesKilled, p.exitSequence,
 			p.indoors ? "yes" : "no", p.driving ? "yes" : "no", p.transform.position.x,
-			Time.timeScale == 0 ? " (paused)" : "");
+			Time.timeScale == 0 ? " (paused)" : "", p.playerSkin);
 	}
 
 	public string Show(string name)
