@@ -412,7 +412,6 @@ namespace UnityEngine
             if (p != null) p.children.Add(this);
         }
 
-        public int childCount { get { return children.Count; } }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public Transform Find(string path)

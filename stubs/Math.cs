@@ -7,11 +7,6 @@ namespace UnityEngine
     {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-        public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-        public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-        public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-        public static float Distance(Vector2 a, Vector2 b) { return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y)); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
     }
@@ -109,9 +104,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform;
-        public Collider collider;
-        public Vector3 point;
-        public float distance;
     }
 
     public struct LayerMask
@@ -124,13 +116,12 @@ namespace UnityEngine
     public struct Touch
     {
         public Vector2 position;
-        public int fingerId;
     }
 
     public enum Space { World, Self }
     public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
     public enum PlayMode { StopSameLayer, StopAll }
     public enum AnimationBlendMode { Blend, Additive }
-    public enum KeyCode { None, Escape, Space, Return }
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsEditor, WindowsPlayer, IPhonePlayer, Android }
+    public enum KeyCode { None, Escape }
+    public enum RuntimePlatform { OSXEditor, IPhonePlayer }
 }

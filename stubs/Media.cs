@@ -17,7 +17,6 @@ namespace UnityEngine
         public bool enabled;
         internal List<Transform> mixing = new List<Transform>();
 
-        public float time { get { return normalizedTime * length; } set { normalizedTime = value / length; } }
         public void AddMixingTransform(Transform mix) { mixing.Add(mix); }
         internal void Rewind() { enabled = false; normalizedTime = 0f; }
         internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
@@ -56,11 +55,6 @@ namespace UnityEngine
         public void CrossFade(string name, float fadeLength) { Play(name); }
         public void Stop() { foreach (var s in states) s.Rewind(); }
         public void Stop(string name) { this[name].Rewind(); }
-        public bool IsPlaying(string name)
-        {
-            var s = Lookup(name);
-            return s != null && s.enabled;
-        }
 
         internal void Advance(float dt)
         {
@@ -109,7 +103,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        public Texture2D() { }
         public Texture2D(string name) { this.name = name; }
     }
 
@@ -235,7 +228,7 @@ namespace UnityEngine
                     if (t < best)
                     {
                         best = t;
-                        hitInfo = new RaycastHit { transform = go.transform, collider = box, point = ray.origin + d * t, distance = t };
+                        hitInfo = new RaycastHit { transform = go.transform };
                     }
                 }
             }
@@ -272,7 +265,7 @@ namespace UnityEngine
         public static KeyCode? keyDown;
 
         public static int touchCount { get { return touches.Count; } }
-        public static Touch GetTouch(int index) { return new Touch { position = touches[index], fingerId = index }; }
+        public static Touch GetTouch(int index) { return new Touch { position = touches[index] }; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseButtonDown; }
         public static bool GetMouseButton(int button) { return button == 0 && mouseButton; }
         public static bool GetKeyDown(KeyCode key) { return keyDown == key; }
@@ -333,7 +326,5 @@ namespace UnityEngine
         }
         public static void SetInt(string key, int value) { values[key] = value.ToString(CultureInfo.InvariantCulture); Save(); }
         public static void SetFloat(string key, float value) { values[key] = value.ToString("R", CultureInfo.InvariantCulture); Save(); }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteAll() { values.Clear(); Save(); }
     }
 }
