@@ -1,7 +1,6 @@
 // The engine's part, done in code: builds the objects the game's scripts reference or look up
 // (what a Unity scene file would hold), with blank placeholders for the art. See shared/scene.md.
 using System;
-using System.Collections;
 using System.Reflection;
 using UnityEngine;
 
@@ -114,9 +113,9 @@ public class Scene
 		BuildStore(p);
 		BuildPrefabs(p, menu);
 
-		Fill(p, null);
-		Fill(menu, null);
-		Fill(ai, null);
+		Fill(p);
+		Fill(menu);
+		Fill(ai);
 		gameCam.active = false;
 		return s;
 	}
@@ -286,7 +285,7 @@ public class Scene
 			var script = p.zombieScripts[i] = z.AddComponent<ZombieScript>();
 			script.enabled = false;
 			script.cameraTransform = gameCam;
-			Fill(script, null);
+			Fill(script);
 			p.zombieObjects[i] = z;
 			p.zombiePen[i] = z.transform;
 		}
@@ -374,7 +373,7 @@ public class Scene
 
 	// Fills a script's unset public reference fields with fresh named objects (a blank placeholder
 	// each), its unset arrays with empty ones and its skin arrays with 18 blank textures.
-	static void Fill(object script, Transform parent)
+	static void Fill(object script)
 	{
 		foreach (var field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
@@ -388,11 +387,11 @@ public class Scene
 			else if (type == typeof(Texture2D))
 				field.SetValue(script, Tex(field.Name));
 			else if (type == typeof(GameObject))
-				field.SetValue(script, Make(field.Name, parent, Vector3.zero));
+				field.SetValue(script, Make(field.Name, null, Vector3.zero));
 			else if (type == typeof(Transform))
-				field.SetValue(script, Make(field.Name, parent, Vector3.zero).transform);
+				field.SetValue(script, Make(field.Name, null, Vector3.zero).transform);
 			else if (typeof(Component).IsAssignableFrom(type) && !typeof(MonoBehaviour).IsAssignableFrom(type))
-				field.SetValue(script, Make(field.Name, parent, Vector3.zero).AddComponent(type));
+				field.SetValue(script, Make(field.Name, null, Vector3.zero).AddComponent(type));
 		}
 	}
 
