@@ -267,6 +267,10 @@ public partial class Playercontrol : MonoBehaviour
             Object.Destroy(gameObjectArray5[num5]);
             num5++;
         }
+        AIScript.enabled = false;
+        Vector3 vector36 = AITransform.position;
+        vector36.y = -10;
+        AITransform.position = vector36;
         menuCamera.active = true;
         cameraTransform.gameObject.active = false;
         myListener.enabled = false;

@@ -310,6 +310,7 @@ public class JobTests
 		Assert.Equal(100, p.health);
 		Assert.Equal(1, p.lives);
 		Assert.True(p.transform.position.x > 4);
+		h.scene.companion.generateAI();
 		p.zombiesKilled = 9;
 		p.takeDamage(200);
 		Assert.Equal(0, PlayerPrefs.GetInt("level"));
@@ -318,6 +319,8 @@ public class JobTests
 		h.Wait(7);
 		Assert.False(p.gameActive);
 		Assert.True(p.menuCamera.active);
+		Assert.False(h.scene.companion.enabled);
+		Assert.Equal(-10f, h.scene.companion.myTransform.position.y);
 	}
 
 	[Fact]
