@@ -210,9 +210,19 @@ public class Scene
 		var weaponMarker = Make("weaponmarker", topLeft, new Vector3(-0.9f, 0, 0));
 		var pause = Make("pauseButton", hud, new Vector3(0, 1.3f, 0));
 		var left = Make("leftButton2", bottomLeft, new Vector3(-0.25f, 0, 0));
-		var right = Make("rightButton2", bottomLeft, new Vector3(-0.85f, 0, 0));
+		// The right arrow (art and touch area) as TitleScreenManager.updateControls moves it: at 2.33
+		// (scheme 2) beside the left arrow, at -2.61 (scheme 1) right of the view's centre.
+		var arrows = Make("rightArrows", bottomLeft, new Vector3(-1.7836f, 0, 0)).transform;
+		arrows.localScale = new Vector3(0.4f, 0.4f, 0.4f);
+		var right = Make("rightButton2", arrows, new Vector3(2.334078f, 0, 0));
+		right.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
+		p.menuScript.rightArrow2 = right.transform;
+		p.menuScript.rightArrow = Make("rightArrow", arrows, new Vector3(2.247406f, 0, 0)).transform;
 		var green = Make("greenButton1", bottomRight, new Vector3(0.85f, 0, 0));
 		var red = Make("redButton1", bottomRight, new Vector3(0.25f, 0, 0));
+		// The fire and melee art: shown on their touch areas at y -1.8 (scheme 2), out of view at -5.
+		p.menuScript.greenButton = Make("greenButton", Make("meleeArt", green.transform, new Vector3(0, 1.8f, 0)).transform, Vector3.zero).transform;
+		p.menuScript.redButton = Make("redButton", Make("fireArt", red.transform, new Vector3(0, 1.8f, 0)).transform, Vector3.zero).transform;
 		var touchButtons = new[] { weaponMarker, pause, left, right, green, red };
 		p.buttons = new Playercontrol.colliderAssignment[touchButtons.Length];
 		for (int i = 0; i < touchButtons.Length; i++)

@@ -275,6 +275,7 @@ public class TitleScreenManager : MonoBehaviour
 							PlayerPrefs.SetInt ("controlScheme", 1);
 							controlsDisplay.material.mainTexture = controls1Texture;
 						}
+						updateControls ();
 					}
 					optionLightD.active = true;
 				} else if (hit.transform.gameObject.tag == "music" && !fingerStillDown) {
@@ -735,6 +736,7 @@ public class TitleScreenManager : MonoBehaviour
 			playerScript.controlScheme = 2;
 			PlayerPrefs.SetInt ("controlScheme", 2);
 		}
+		updateControls ();
 		if (playerScript.difficulty == 1) {
 			difficultyDisplay.material.mainTexture = easyTexture;
 		} else if (playerScript.difficulty == 2) {

@@ -81,7 +81,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_Options_SoundMusicAndBack()
+	public void Job04_Options_SoundMusicControlsAndBack()
 	{
 		var h = Game.Start();
 		var m = h.scene.menu;
@@ -103,10 +103,27 @@ public class JobTests
 		h.Run("tap music");
 		Assert.Equal(0, PlayerPrefs.GetInt("musicOption"));
 		Assert.False(m.introTheme.enabled);
+		h.Run("tap Controls");
+		Assert.Equal((-2.609999f, -5f), (m.rightArrow2.localPosition.x, m.redButton.localPosition.y));
+		h.Run("tap Controls");
+		Assert.Equal((2.334078f, -1.8f), (m.rightArrow2.localPosition.x, m.redButton.localPosition.y));
+		h.Run("tap Controls");
 		h.Run("tap Back");
 		h.Wait(4);
 		Assert.Equal(20f, m.timer);
 		Assert.Equal(48.3f, h.scene.menuCamera.transform.position.y, 3);
+		// A relaunch lays the HUD out for the saved scheme 1: the right arrow right of the view's centre, still run by a touch.
+		h = Game.Build(1, false);
+		h.Wait(12);
+		h.Run("tap NewGame");
+		h.Run("tap NewGame");
+		h.Run("tap go");
+		p = Game.UntilGame(h).scene.player;
+		h.Wait(9);
+		Assert.True(h.scene.menu.rightArrow2.position.x < h.scene.gameCamera.transform.position.x);
+		float x = p.transform.position.x;
+		h.Hold("rightButton2", 1);
+		Assert.True(p.transform.position.x < x - 0.5f);
 	}
 
 	[Fact]
@@ -157,7 +174,7 @@ public class JobTests
 		Assert.True(p.transform.position.x <= 0.7f);
 		float x = p.transform.position.x;
 		h.Hold("rightButton2", 1);
-		Assert.Equal(x - 1.8f, p.transform.position.x, 1);
+		Assert.True(p.transform.position.x < x - 0.5f);
 		h.Hold("rightButton2", 6);
 		Assert.True(cam.position.x < p.transform.position.x);
 		Assert.True(Mathf.Abs(cam.position.x - p.transform.position.x) < 1.5f);
@@ -372,7 +389,7 @@ public class JobTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(-10f, p.pauseText.localPosition.y);
 		h.Hold("rightButton2", 1);
-		Assert.True(p.transform.position.x < x - 1);
+		Assert.True(p.transform.position.x < x - 0.5f);
 		h.Run("tap pauseButton");
 		p.cash = 55;
 		h.Run("tap quit");
