@@ -352,7 +352,7 @@ public class Scene
 		string[] vehicleNames = { "sportsCar", "snowPlow", "Ambulance", "Helicopter" };
 		for (int i = 0; i < 4; i++)
 		{
-			var vehicle = Button(vehicleNames[i], "Untagged", null, Vector3.zero, ControlLayer);
+			var vehicle = Button(vehicleNames[i], "House", null, Vector3.zero, ControlLayer);
 			((BoxCollider)vehicle.GetComponent(typeof(BoxCollider))).size = new Vector3(2.4f, 1.2f, 0.5f);
 			vehicle.AddComponent<Animation>();
 			Make("front", vehicle.transform, new Vector3(-1.2f, 0, 0));

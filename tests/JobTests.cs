@@ -310,9 +310,12 @@ public class JobTests
 	[Fact]
 	public void Job13_Death_RestartsWithLivesLeftThenSavesRecordsAndReturnsToMenu()
 	{
-		var h = Game.Ready(1, host => host.scene.player.startingLives = 2);
+		var h = Game.Ready(1, host => { host.scene.player.startingLives = 2; host.scene.player.godMode = true; });
 		var p = h.scene.player;
 		Assert.Equal(2, p.lives);
+		// A vehicle in every level: the restart clears the old one before it spawns the next.
+		p.godMode = false;
+		PlayerPrefs.SetInt("vehicleSpawnChance", 101);
 		p.takeDamage(30);
 		h.Frame();
 		Assert.Equal(70, p.health);
@@ -327,6 +330,7 @@ public class JobTests
 		Assert.Equal(100, p.health);
 		Assert.Equal(1, p.lives);
 		Assert.True(p.transform.position.x > 4);
+		Assert.Equal(1, Engine.SceneObjects.Count(o => o.name == "front"));
 		h.scene.companion.generateAI();
 		p.zombiesKilled = 9;
 		p.takeDamage(200);
@@ -338,6 +342,7 @@ public class JobTests
 		Assert.True(p.menuCamera.active);
 		Assert.False(h.scene.companion.enabled);
 		Assert.Equal(-10f, h.scene.companion.myTransform.position.y);
+		Assert.Equal(0, Engine.SceneObjects.Count(o => o.name == "front"));
 	}
 
 	[Fact]
