@@ -130,7 +130,8 @@ public class Scene
 		string[] options = { "Difficulty", "Lives", "Controls", "music", "sound", "Back" };
 		for (int i = 0; i < options.Length; i++)
 			Button(options[i], options[i], null, new Vector3(1.25f - 0.5f * i, 53.3f, 15), 0);
-		menu.miniGoreButton = Button("minigore", "minigore", null, new Vector3(-1.3f, 46, 15), 0).transform;
+		// In view when character select opens, across from the go button; picking a character or go moves it to y 46.
+		menu.miniGoreButton = Button("minigore", "minigore", null, new Vector3(1.2f, 48.086f, 15.5f), 0).transform;
 
 		menu.CSTransforms = new Transform[7];
 		menu.CSRenderers = new Renderer[7];

@@ -35,6 +35,12 @@ public class JobTests
 		h.Run("tap NewGame");
 		h.Run("tap NewGame");
 		Assert.Equal(21f, m.timer);
+		var console = System.Console.Out;
+		var opened = new System.IO.StringWriter();
+		System.Console.SetOut(opened);
+		h.Run("tap minigore");
+		System.Console.SetOut(console);
+		Assert.StartsWith("OpenURL", opened.ToString());
 		string[] names = { "Ninja", "S.W.A.T.", "The Survivor", "John Gore", "Clown", "Doctor", "Foreman" };
 		int[] skins = { 2, 5, 1, 4, 3, 6, 7 };
 		for (int i = 0; i < 7; i++)
@@ -45,6 +51,7 @@ public class JobTests
 			for (int j = 0; j < 7; j++)
 				Assert.Equal(j == i ? 1f : 0.65f, m.CSRenderers[j].sharedMaterial.color.r, 3);
 		}
+		Assert.Equal("no minigore in view", h.Run("tap minigore"));
 		h.Run("tap go");
 		h.Wait(1);
 		Assert.Equal(23f, m.timer);
