@@ -13,7 +13,7 @@ public class AIcontrol : MonoBehaviour {
 	public float shootingRange = 5.0f;
 	public float maxShootDelay = 1.0f;
 	public float speedMod = 1.0f;
-	private int movementTarget = 0;
+	private float movementTarget = 0;
 	public Playercontrol playerScript;
 	public Transform playerTransform;
 	public int health = 30;
@@ -77,10 +77,10 @@ public class AIcontrol : MonoBehaviour {
 			
 			if (moveDelay <= 0) {
 				if (Random.Range(0, 2) == 0) {
-					movementTarget = (int) (playerTransform.position.x + Random.Range(minDesiredDistance/2, maxDesiredDistance/2));
+					movementTarget = playerTransform.position.x + Random.Range(minDesiredDistance/2, maxDesiredDistance/2);
 				}
 				else {
-					movementTarget = (int) (playerTransform.position.x - Random.Range(minDesiredDistance, maxDesiredDistance));
+					movementTarget = playerTransform.position.x - Random.Range(minDesiredDistance, maxDesiredDistance);
 				}
 				
 				moveDelay = Random.Range(minMoveWait, maxMoveWait);
@@ -144,7 +144,7 @@ public class AIcontrol : MonoBehaviour {
 						if (playerScript.zombieList[c]) {
 							tempDistance = myTransform.position.x - playerScript.zombieList[c].transform.position.x;
 							if (!(tempDistance * myTransform.localScale.x >= 0)) {
-								if (!(tempDistance * myTransform.localScale.x >= tempTargetDistance)) {
+								if (!(Mathf.Abs(tempDistance) >= tempTargetDistance)) {
 									if ((Mathf.Abs(playerTransform.position.x - playerScript.zombieList[c].transform.position.x) < 4.3f)) {
 										tempTarget = playerScript.zombieList[c];
 										tempTargetDistance = Mathf.Abs(tempDistance);
@@ -159,7 +159,7 @@ public class AIcontrol : MonoBehaviour {
 						Vector3 tempScale = myTransform.localScale;
 						tempScale.x = tempScale.x * -1;
 						myTransform.localScale = tempScale;
-		   				movementTarget = (int) myTransform.position.x;
+		   				movementTarget = myTransform.position.x;
 						moveDelay = Random.Range(minMoveWait, maxMoveWait);
 					}
 				}

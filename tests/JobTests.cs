@@ -315,6 +315,37 @@ public class JobTests
 	}
 
 	[Fact]
+	public void Job12_Companion_TurnsToTheNearestZombieBehindAndStandsOffThePlayer()
+	{
+		var h = Game.Ready();
+		var p = h.scene.player;
+		var ai = h.scene.companion;
+		ai.generateAI();
+		h.Frame();
+		// Running back toward the player, with two zombies behind it.
+		ai.moveDelay = 10;
+		ai.shootDelay = 0;
+		ai.myTransform.position = new Vector3(p.transform.position.x + 2.5f, ai.myTransform.position.y, ai.myTransform.position.z);
+		var near = Game.Raise(p, 0, -3f);
+		var far = Game.Raise(p, 1, -4f);
+		h.Frame();
+		Assert.True(near.health < 1000);
+		Assert.Equal(1000, far.health);
+		near.dealDamage(5000, 1);
+		far.dealDamage(5000, 1);
+		// Wherever it stops, it keeps at least half its least desired distance, less its 0.1 slack.
+		p.transform.position = new Vector3(0.9f, p.transform.position.y, p.transform.position.z);
+		float x = ai.myTransform.position.x, nearest = 100;
+		for (int i = 0; i < 20 * 60; i++, x = ai.myTransform.position.x)
+		{
+			h.Frame();
+			if (ai.myTransform.position.x == x)
+				nearest = System.Math.Min(nearest, Mathf.Abs(x - p.transform.position.x));
+		}
+		Assert.True(nearest >= ai.minDesiredDistance / 2 - 0.1f - 1e-4f, "stood " + nearest + " from the player");
+	}
+
+	[Fact]
 	public void Job13_Death_RestartsWithLivesLeftThenSavesRecordsAndReturnsToMenu()
 	{
 		var h = Game.Ready(1, host => { host.scene.player.startingLives = 2; host.scene.player.godMode = true; });
