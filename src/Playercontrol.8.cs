@@ -221,7 +221,7 @@ public partial class Playercontrol : MonoBehaviour
 			/// <summary>
 			/// Runs the step chosen by _state. Yield(n, wait) stores n as the next step and hands
 			/// the wait to the caller, so when run as a coroutine each step resumes after its
-			/// delay. The waits add up to about 53.5 s, from 4 s at the start to 1.2 s before the
+			/// delay. The waits add up to about 53.7 s, from 4 s at the start to 1.2 s before the
 			/// menu.
 			/// </summary>
 			public override bool MoveNext()
@@ -412,6 +412,8 @@ public partial class Playercontrol : MonoBehaviour
 						vector = self.redButtonGraphic.localPosition;
 						vector.y = -4;
 						self.redButtonGraphic.localPosition = vector;
+						return Yield(46, new WaitForSeconds(0.11f));
+					case 46:
 						self.fireButton = 1;
 						vector = self.redButtonGraphic.localPosition;
 						vector.y = 0;

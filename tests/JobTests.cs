@@ -147,7 +147,15 @@ public class JobTests
 		Assert.Contains(Engine.SceneObjects, o => o.name == "balloon2(Clone)");
 		h.Wait(11);
 		Assert.True(p.zombieScripts[0].enabled);
-		h.Wait(35);
+		// From here the lesson presses fire nine times, each after a release.
+		int presses = 0;
+		for (int i = 0, last = p.fireButton; i < 35 * 60; i++, last = p.fireButton)
+		{
+			h.Frame();
+			if (last == 0 && p.fireButton == 1)
+				presses++;
+		}
+		Assert.Equal(9, presses);
 		Assert.False(p.gameActive);
 		Assert.False(p.demoMode);
 		Assert.True(p.menuCamera.active);
