@@ -317,6 +317,7 @@ public partial class Playercontrol: MonoBehaviour {
 						shellsY.RemoveAt(x);
 						shellsSpin.RemoveAt(x);
 						shellsMaterial.RemoveAt(x);
+						x--;
 					}
 					else if (shellTransform.position.y <= .08f) {
 						shellTransform.position = new Vector3(shellTransform.position.x, .08f, shellTransform.position.z);
@@ -341,6 +342,7 @@ public partial class Playercontrol: MonoBehaviour {
 							shellsY.RemoveAt(x);
 							shellsSpin.RemoveAt(x);
 							shellsMaterial.RemoveAt(x);
+							x--;
 							continue;
 						}
 					}
@@ -361,6 +363,7 @@ public partial class Playercontrol: MonoBehaviour {
 							shellsY.RemoveAt(x);
 							shellsSpin.RemoveAt(x);
 							shellsMaterial.RemoveAt(x);
+							x--;
 							continue;
 						}
 					}
@@ -381,6 +384,7 @@ public partial class Playercontrol: MonoBehaviour {
 							shellsY.RemoveAt(x);
 							shellsSpin.RemoveAt(x);
 							shellsMaterial.RemoveAt(x);
+							x--;
 							continue;
 						}
 					}
@@ -392,6 +396,7 @@ public partial class Playercontrol: MonoBehaviour {
 							shellsY.RemoveAt(x);
 							shellsSpin.RemoveAt(x);
 							shellsMaterial.RemoveAt(x);
+							x--;
 						}
 					}
 				}

@@ -227,6 +227,21 @@ public class JobTests
 		Assert.False(p.meleeing);
 		h.Run("tap weaponmarker");
 		Assert.Equal(1, p.weapon);
+		// Two casings that reach the ground in the same frame both leave it.
+		h.Wait(2);
+		foreach (var name in new[] { "shell1", "shell2" })
+		{
+			var shell = p.shellCasingDepot.Find(name);
+			shell.position = new Vector3(0, 0.05f, 0);
+			p.shells.Push(shell);
+			p.shellsX.Push(0f);
+			p.shellsY.Push(0f);
+			p.shellsSpin.Push(0f);
+			p.shellsMaterial.Push(1);
+		}
+		h.Frame();
+		Assert.Equal(0, p.shells.length);
+		Assert.Equal(-5f, p.shellCasingDepot.Find("shell2").position.y);
 	}
 
 	[Fact]
