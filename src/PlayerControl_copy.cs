@@ -408,6 +408,9 @@ public partial class Playercontrol : MonoBehaviour
     }
     }
     // main reward logic
+    if (animatedLootIcon) {
+    Destroy(animatedLootIcon.gameObject);
+    }
     if (theHouse.reward == "cash") { // $$$
     cash += (theHouse.cashValue);
     cashDisplay();

@@ -286,6 +286,11 @@ public class JobTests
 		Assert.False(p.indoors);
 		Assert.True(h.scene.companion.enabled);
 		Assert.False(p.spawnSurvivor);
+		// A second loot while the first icon still rises takes its place.
+		var icon = p.animatedLootIcon;
+		Assert.True(icon);
+		p.lootHouse((HouseScript)p.masterHouseList[1].GetComponent(typeof(HouseScript)));
+		Assert.False(icon);
 	}
 
 	[Fact]
