@@ -1,57 +1,58 @@
 /*
- * Plays a fixed attract-mode script by writing the same button flags that real input would set, so
- * the player logic reacts as if someone were playing. Playercontrol.p is a generator, and each
- * enumeration of it builds a fresh q. Each call to q.MoveNext runs one numbered step against the
+ * The player's coroutines as generators: the death screen, the level banner and the tutorial.
+ * The tutorial plays a fixed script by writing the same button flags that real input would set, so
+ * the player logic reacts as if someone were playing. DemoGenerator is a generator, and each
+ * enumeration of it builds a fresh Enumerator. Each call to its MoveNext runs one numbered step against the
  * shared Playercontrol: it presses or releases a button, moves that button's graphic, spawns hint
  * balloons or raises a zombie, then yields a WaitForSeconds that sets the pause before the next
  * step. The steps must run in order, because later ones depend on state set earlier, such as the
  * zombie raised before the firing burst or doorAnim found when entering the house. The last step
- * fades out, returns to the menu and clears demoMode. Playercontrol.l follows the same generator
- * pattern and creates an m that keeps its Playercontrol.
+ * fades out, returns to the menu and clears demoMode. DeathScreenGenerator follows the same generator
+ * pattern and creates an Enumerator that keeps its Playercontrol.
  */
 using UnityEngine;
 using System.Collections;
 
 public partial class Playercontrol : MonoBehaviour
 {
-	internal sealed partial class l : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class DeathScreenGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
-		internal Playercontrol bw;
+		internal Playercontrol self;
 		
-		public l(Playercontrol self_)
+		public DeathScreenGenerator(Playercontrol self_)
 		{
-			bw = self_;
+			self = self_;
 		}
 		
 		/// <summary>
-		/// Each call builds a new m from bw, so every enumeration starts in its own state.
+		/// Each call builds a new Enumerator from self, so every enumeration starts in its own state.
 		/// </summary>
 		public override global::System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new Playercontrol.l.m(bw);
+			return new Playercontrol.DeathScreenGenerator.Enumerator(self);
 		}
 		
 		[System.Serializable]
-		internal sealed partial class m : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
+		internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
 		{
-			internal Transform bx;
+			internal Transform deathScreenClone;
 			
-			internal string bz;
+			internal string livesString;
 			
-			internal Transform ca;
+			internal Transform digit;
 			
-			internal int cb;
+			internal int index;
 			
-			internal Fadein cc;
+			internal Fadein fadeScript;
 			
-			internal Playercontrol cd;
+			internal Playercontrol self;
 			
 			/// <summary>
-			/// Only cd is assigned here; the other fields start at their defaults.
+			/// Only self is assigned here; the other fields start at their defaults.
 			/// </summary>
-			public m(Playercontrol self_)
+			public Enumerator(Playercontrol self_)
 			{
-				cd = self_;
+				self = self_;
 			}
 			
 			/// <summary>
@@ -66,35 +67,35 @@ public partial class Playercontrol : MonoBehaviour
 					case 1:
 						return false;
 					case 2:
-						bx = (Transform)Object.Instantiate(cd.deathScreen, cd.cameraTransform.position + new Vector3(0, 0, -16.5f), Quaternion.identity);
-						cd.livesRenderer.enabled = true;
-						bz = cd.lives.ToString();
-						for (cb = 0; cb < bz.Length; cb++)
+						deathScreenClone = (Transform)Object.Instantiate(self.deathScreen, self.cameraTransform.position + new Vector3(0, 0, -16.5f), Quaternion.identity);
+						self.livesRenderer.enabled = true;
+						livesString = self.lives.ToString();
+						for (index = 0; index < livesString.Length; index++)
 						{
-							ca = (Transform)Object.Instantiate(new Transform[] {cd.level0, cd.level1, cd.level2, cd.level3, cd.level4, cd.level5, cd.level6, cd.level7, cd.level8, cd.level9}[bz[cb] - '0'], cd.livesDisplay.position + new Vector3(-0.3f * cb, 0, 0), Quaternion.identity);
-							ca.parent = bx;
+							digit = (Transform)Object.Instantiate(new Transform[] {self.level0, self.level1, self.level2, self.level3, self.level4, self.level5, self.level6, self.level7, self.level8, self.level9}[livesString[index] - '0'], self.livesDisplay.position + new Vector3(-0.3f * index, 0, 0), Quaternion.identity);
+							digit.parent = deathScreenClone;
 						}
 						return Yield(3, new WaitForSeconds(2.5f));
 					case 3:
-						cd.fader.active = true;
-						cc = (Fadein)cd.fader.GetComponent(typeof(Fadein));
-						cc.fadeType = "out";
+						self.fader.active = true;
+						fadeScript = (Fadein)self.fader.GetComponent(typeof(Fadein));
+						fadeScript.fadeType = "out";
 						return Yield(4, null);
 					case 4:
 						// Waits a frame at a time until the fader is fully opaque.
-						if (cc.renderer.material.color.a < 1)
+						if (fadeScript.renderer.material.color.a < 1)
 						{
 							return Yield(4, null);
 						}
-						Object.Destroy(bx.gameObject);
-						cd.livesRenderer.enabled = false;
-						if (cd.lives > 0)
+						Object.Destroy(deathScreenClone.gameObject);
+						self.livesRenderer.enabled = false;
+						if (self.lives > 0)
 						{
-							cd.restartLevel();
+							self.restartLevel();
 						}
 						else
 						{
-							cd.returnToMenu();
+							self.returnToMenu();
 						}
 						YieldDefault(1);
 						return false;
@@ -104,25 +105,25 @@ public partial class Playercontrol : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The level banner: levelAnnounce enumerates it once per level start. Its g shows the banner
+	/// The level banner: levelAnnounce enumerates it once per level start. Its Enumerator shows the banner
 	/// with the level number beside it and has both gone after 3 s.
 	/// </summary>
 	[System.Serializable]
-	internal sealed class f : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class LevelAnnounceGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal Playercontrol self;
-		public f(Playercontrol self_)
+		public LevelAnnounceGenerator(Playercontrol self_)
 		{
 			self = self_;
 		}
 		
 		public override global::System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new Playercontrol.f.g(self);
+			return new Playercontrol.LevelAnnounceGenerator.Enumerator(self);
 		}
 		
 		[System.Serializable]
-		internal sealed class g : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
+		internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
 		{
 			internal string levelString;
 			
@@ -132,7 +133,7 @@ public partial class Playercontrol : MonoBehaviour
 			
 			internal Playercontrol self;
 			
-			public g(Playercontrol self_)
+			public Enumerator(Playercontrol self_)
 			{
 				self = self_;
 			}
@@ -180,25 +181,25 @@ public partial class Playercontrol : MonoBehaviour
 	/// Holds the Playercontrol that every enumerator it creates will drive.
 	/// </summary>
 	[System.Serializable]
-	internal sealed class p : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class DemoGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal Playercontrol self;
-		public p(Playercontrol self_)
+		public DemoGenerator(Playercontrol self_)
 		{
 			self = self_;
 		}
 		
 		/// <summary>
-		/// Each enumeration gets a new q starting in state 0, so the demo script always replays
+		/// Each enumeration gets a new Enumerator starting in state 0, so the demo script always replays
 		/// from its first step.
 		/// </summary>
 		public override global::System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new Playercontrol.p.q(self);
+			return new Playercontrol.DemoGenerator.Enumerator(self);
 		}
 		
 		[System.Serializable]
-		internal sealed class q : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
+		internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, global::System.Collections.IEnumerator
 		{
 			/// <summary>
 			/// The most recently spawned hint balloon, reused across steps; it is overwritten on
@@ -213,7 +214,7 @@ public partial class Playercontrol : MonoBehaviour
 			
 			internal Playercontrol self;
 			
-			public q(Playercontrol self_)
+			public Enumerator(Playercontrol self_)
 			{
 				self = self_;
 			}
@@ -241,9 +242,9 @@ public partial class Playercontrol : MonoBehaviour
 						self.rightButton = 0;
 						return Yield(3, new WaitForSeconds(0.3f));
 					case 3:
-						// Balloons spawn at the camera position offset by -16.5 on z. Each
-						// lifetime passed to destroyAfterTimer is 0.4 s shorter than the step's
-						// wait, for example 2.8 against 3.2.
+						// Balloons spawn at the camera position offset by -16.5 on z. This
+						// balloon's lifetime passed to destroyAfterTimer is 0.4 s shorter than the
+						// step's wait, 2.8 against 3.2.
 						balloon = (Transform)Object.Instantiate(self.balloon1, self.cameraTransform.position + new Vector3(0, 0, -16.5f), Quaternion.identity);
 						self.StartCoroutine_Auto(self.destroyAfterTimer(balloon.gameObject, 2.8f));
 						return Yield(4, new WaitForSeconds(3.2f));
@@ -303,7 +304,7 @@ public partial class Playercontrol : MonoBehaviour
 					case 10:
 						self.zombieScripts[0].enabled = true;
 						// Sets up zombie slot 0, so every zombie array needs an element 0. The
-						// zombie is placed 2.5 units left of the player and mirrored with
+						// zombie is placed 2.5 units ahead of the player (toward -x) and mirrored with
 						// localScale.x = -1.
 						self.zombiePen[0].position = self.myTransform.position + new Vector3(-2.5f, -0.015f, 0.17f);
 						vector = self.zombiePen[0].localScale;

@@ -587,17 +587,17 @@ public partial class Playercontrol : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class PlayerTimerGenerator : GenericGenerator<WaitForSeconds>
+	internal sealed class LeakyCodeGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal Playercontrol owner;
 		
-		public PlayerTimerGenerator(Playercontrol self_) {
+		public LeakyCodeGenerator(Playercontrol self_) {
 			owner = self_;
 		}
 		
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new PlayerTimerGenerator.Enumerator(owner);
+			return new LeakyCodeGenerator.Enumerator(owner);
 		}
 		
 		[System.Serializable]

@@ -126,7 +126,7 @@ public partial class Playercontrol : MonoBehaviour
 
     public virtual IEnumerator levelAnnounce()
     {
-        return new f(this).GetEnumerator();
+        return new LevelAnnounceGenerator(this).GetEnumerator();
     }
 
     public virtual IEnumerator HideLevelAnnounce()
@@ -233,12 +233,12 @@ public partial class Playercontrol : MonoBehaviour
 
     public virtual IEnumerator createDeathScreen()
     {
-        return new l(this).GetEnumerator();
+        return new DeathScreenGenerator(this).GetEnumerator();
     }
 
     public virtual IEnumerator demo()
     {
-        return new p(this).GetEnumerator();
+        return new DemoGenerator(this).GetEnumerator();
     }
 
     public virtual void returnToMenu()
