@@ -18,7 +18,7 @@ public class BGFixer : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((UnityEngine.Component)cameraLens).gameObject.active)
+		if (cameraLens.gameObject.active)
 		{
 			if (menuBG)
 			{
@@ -34,11 +34,9 @@ public class BGFixer : UnityEngine.MonoBehaviour
 					while (cameraLens.WorldToViewportPoint(edgeFinder.position).x > 0)
 					{
 						BG.localScale = BG.localScale + new UnityEngine.Vector3(0.03f, 0.03f, 0.03f);
-						UnityEngine.Vector3 vector = BG.position;
-						float num = vector.y - 0.01f;
-						UnityEngine.Vector3 vector2 = BG.position;
-						vector2.y = num;
-						BG.position = vector2;
+						UnityEngine.Vector3 bgPosition = BG.position;
+						bgPosition.y -= 0.01f;
+						BG.position = bgPosition;
 					}
 				}
 			}

@@ -13,17 +13,13 @@ public class MenuFixer : UnityEngine.MonoBehaviour
 	{
 		while (cameraLens.WorldToViewportPoint(leftSide.position).x > 0)
 		{
-			UnityEngine.Vector3 vector = leftSide.position;
-			float num = vector.x + 0.01f;
-			UnityEngine.Vector3 vector2 = leftSide.position;
-			vector2.x = num;
-			leftSide.position = vector2;
-			UnityEngine.Vector3 vector3 = rightSide.position;
-			float num2 = vector3.x - 0.01f;
-			UnityEngine.Vector3 vector4 = rightSide.position;
-			vector4.x = num2;
-			rightSide.position = vector4;
+			UnityEngine.Vector3 leftPosition = leftSide.position;
+			leftPosition.x += 0.01f;
+			leftSide.position = leftPosition;
+			UnityEngine.Vector3 rightPosition = rightSide.position;
+			rightPosition.x -= 0.01f;
+			rightSide.position = rightPosition;
 		}
-		UnityEngine.Object.Destroy((UnityEngine.Object)this);
+		UnityEngine.Object.Destroy(this);
 	}
 }

@@ -5,19 +5,13 @@ using UnityEngine;
 public class SelfDestruct : MonoBehaviour
 {
 
-    public float timer = (float)0;
-    public SelfDestruct()
-    {
-    }
+    public float timer = 0;
     public virtual void Update()
     {
         this.timer = this.timer + Time.deltaTime;
-        if (!(this.timer <= (float)0.5))
+        if (!(this.timer <= 0.5f))
         {
             UnityEngine.Object.Destroy(this.gameObject);
         }
-    }
-    public virtual void Main()
-    {
     }
 }

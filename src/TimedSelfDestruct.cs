@@ -10,7 +10,7 @@ public class TimedSelfDestruct : UnityEngine.MonoBehaviour
 		timer += UnityEngine.Time.deltaTime;
 		if (!(timer <= 4))
 		{
-			UnityEngine.Object.Destroy((UnityEngine.Object)((UnityEngine.Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

@@ -5,17 +5,11 @@ using UnityEngine;
 public class TutorialBalloon : MonoBehaviour
 {
 
-    public TutorialBalloon()
-    {
-    }
     public virtual void Update()
     {
-        if (this.transform.localScale.x != (float)1)
+        if (this.transform.localScale.x != 1)
         {
-            this.transform.localScale = Vector3.Lerp(this.transform.localScale, new Vector3((float)1, (float)1, (float)1), (float)8 * Time.deltaTime);
+            this.transform.localScale = Vector3.Lerp(this.transform.localScale, Vector3.one, 8 * Time.deltaTime);
         }
-    }
-    public virtual void Main()
-    {
     }
 }

@@ -5,25 +5,18 @@ using UnityEngine;
 public class Wiper : MonoBehaviour
 {
 
-    public Wiper()
-    {
-    }
     public virtual void Update()
     {
-        if (!(this.transform.localPosition.x <= (float)-10.8))
+        if (!(this.transform.localPosition.x <= -10.8f))
         {
-            this.transform.Translate(-26 * Time.deltaTime, (float)0, (float)0);
+            this.transform.Translate(-26 * Time.deltaTime, 0, 0);
         }
         else
         {
-            var resetX = (float)10.8;
             var position = this.transform.localPosition;
-            position.x = resetX;
+            position.x = 10.8f;
             this.transform.localPosition = position;
             this.gameObject.active = false;
         }
-    }
-    public virtual void Main()
-    {
     }
 }
