@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -112,7 +111,7 @@ public class ZombieScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.myAnimation = (Animation)this.animation;
+		this.myAnimation = this.animation;
 		this.walk = this.myAnimation["walk"];
 		this.emerge = this.myAnimation["emerge"];
 		this.ping1 = this.myAnimation["ping1"];
@@ -128,15 +127,15 @@ public class ZombieScript : MonoBehaviour
 		this.ashAnim = this.myAnimation["ash"];
 		this.victoryAnim = this.myAnimation["victory"];
 		this.attackAnim = this.myAnimation["attack"];
-		this.myTransform = (Transform)this.transform;
-		this.myScript = (ZombieScript)this;
-		this.myRenderer = (Renderer)((Transform)this.transform.Find("zombiegeo")).renderer;
-		GameObject gameObject = GameObject.FindWithTag("Player");
-		this.playerTransform = (Transform)gameObject.GetComponent(typeof(Transform));
-		this.playerScript = (Playercontrol)gameObject.GetComponent(typeof(Playercontrol));
-		gameObject = GameObject.FindWithTag("AI");
-		this.AITransform = (Transform)gameObject.GetComponent(typeof(Transform));
-		this.AIScript = (AIcontrol)gameObject.GetComponent(typeof(AIcontrol));
+		this.myTransform = this.transform;
+		this.myScript = this;
+		this.myRenderer = this.transform.Find("zombiegeo").renderer;
+		GameObject taggedObject = GameObject.FindWithTag("Player");
+		this.playerTransform = (Transform)taggedObject.GetComponent(typeof(Transform));
+		this.playerScript = (Playercontrol)taggedObject.GetComponent(typeof(Playercontrol));
+		taggedObject = GameObject.FindWithTag("AI");
+		this.AITransform = (Transform)taggedObject.GetComponent(typeof(Transform));
+		this.AIScript = (AIcontrol)taggedObject.GetComponent(typeof(AIcontrol));
 		this.walk.wrapMode = WrapMode.Loop;
 		this.walk.layer = 0;
 		this.emerge.layer = 1;
@@ -163,33 +162,31 @@ public class ZombieScript : MonoBehaviour
 		this.victoryAnim.wrapMode = WrapMode.Loop;
 		this.attackAnim.weight = 0f;
 		this.attackAnim.wrapMode = WrapMode.Loop;
-		Transform transform = this.transform.Find("uberroot/blood1");
-		Transform transform2 = this.transform.Find("uberroot/blood2");
-		Transform transform3 = this.transform.Find("uberroot/blood3");
-		Transform transform4 = this.transform.Find("uberroot/blood4");
-		Transform transform5 = this.transform.Find("uberroot/head");
-		Transform transform6 = this.transform.Find("uberroot/leftarm");
-		Transform transform7 = this.transform.Find("uberroot/rightarm");
-		Transform transform8 = this.transform.Find("uberroot/torso");
-		int num = 0;
-		num = 1;
-		while (num <= 4)
+		Transform blood1 = this.transform.Find("uberroot/blood1");
+		Transform blood2 = this.transform.Find("uberroot/blood2");
+		Transform blood3 = this.transform.Find("uberroot/blood3");
+		Transform blood4 = this.transform.Find("uberroot/blood4");
+		Transform head = this.transform.Find("uberroot/head");
+		Transform leftArm = this.transform.Find("uberroot/leftarm");
+		Transform rightArm = this.transform.Find("uberroot/rightarm");
+		Transform torso = this.transform.Find("uberroot/torso");
+		int pingNumber = 1;
+		while (pingNumber <= 4)
 		{
-			this.myAnimation[RuntimeServices.op_Addition("ping", num)].AddMixingTransform(transform5);
-			this.myAnimation[RuntimeServices.op_Addition("ping", num)].AddMixingTransform(transform6);
-			this.myAnimation[RuntimeServices.op_Addition("ping", num)].AddMixingTransform(transform7);
-			this.myAnimation[RuntimeServices.op_Addition("ping", num)].AddMixingTransform(transform8);
-			num++;
+			this.myAnimation["ping" + pingNumber].AddMixingTransform(head);
+			this.myAnimation["ping" + pingNumber].AddMixingTransform(leftArm);
+			this.myAnimation["ping" + pingNumber].AddMixingTransform(rightArm);
+			this.myAnimation["ping" + pingNumber].AddMixingTransform(torso);
+			pingNumber++;
 		}
-		this.ping1.AddMixingTransform(transform4);
-		this.ping2.AddMixingTransform(transform3);
-		this.ping3.AddMixingTransform(transform2);
-		this.ping4.AddMixingTransform(transform);
+		this.ping1.AddMixingTransform(blood4);
+		this.ping2.AddMixingTransform(blood3);
+		this.ping3.AddMixingTransform(blood2);
+		this.ping4.AddMixingTransform(blood1);
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		this.playerDistance = this.playerTransform.position.x - this.myTransform.position.x;
 		this.AIDistance = this.AITransform.position.x - this.myTransform.position.x;
 		if (this.zapTimer > 0)
@@ -201,7 +198,7 @@ public class ZombieScript : MonoBehaviour
 				this.myRenderer.material.mainTexture = this.normalTexture;
 				this.zapAnim.enabled = false;
 			}
-			else if ((UnityEngine.Object)this.myRenderer.material.mainTexture == (UnityEngine.Object)this.zapTexture)
+			else if (this.myRenderer.material.mainTexture == this.zapTexture)
 			{
 				this.myRenderer.material.mainTexture = this.normalTexture;
 			}
@@ -210,7 +207,7 @@ public class ZombieScript : MonoBehaviour
 				this.myRenderer.material.mainTexture = this.zapTexture;
 			}
 		}
-		else if (this.underground == flag)
+		else if (this.underground)
 		{
 			this.myAnimation.CrossFade("emerge", 0.22f);
 			if (this.emerge.normalizedTime >= 0.9f || !(Mathf.Abs(this.cameraTransform.position.x - this.myTransform.position.x) <= 4f))
@@ -238,7 +235,7 @@ public class ZombieScript : MonoBehaviour
 			{
 				this.attackCooldown -= Time.deltaTime;
 			}
-			if ((UnityEngine.Object)this.myRenderer.material.mainTexture == (UnityEngine.Object)this.burnTexture)
+			if (this.myRenderer.material.mainTexture == this.burnTexture)
 			{
 				this.myRenderer.material.mainTexture = this.normalTexture;
 			}
@@ -258,7 +255,7 @@ public class ZombieScript : MonoBehaviour
 				{
 					this.StartCoroutine(this.resetZombie(0f));
 				}
-				else if (Mathf.Abs(this.AIDistance) <= 0.5f && ((Behaviour)this.AIScript).enabled && this.AIScript.health > 0)
+				else if (Mathf.Abs(this.AIDistance) <= 0.5f && this.AIScript.enabled && this.AIScript.health > 0)
 				{
 					if (this.AIDistance < 0 && this.myTransform.localScale.x != 1)
 					{
@@ -347,13 +344,13 @@ public class ZombieScript : MonoBehaviour
 				}
 			}
 		}
-		else if (this.playerScript.indoors == flag && this.health > 0 || this.playerScript.exitSequence != 0 && this.health > 0)
+		else if (this.playerScript.indoors && this.health > 0 || this.playerScript.exitSequence != 0 && this.health > 0)
 		{
 			if (!(this.attackCooldown <= 0))
 			{
 				this.attackCooldown -= Time.deltaTime;
 			}
-			if ((UnityEngine.Object)this.myRenderer.material.mainTexture == (UnityEngine.Object)this.burnTexture)
+			if (this.myRenderer.material.mainTexture == this.burnTexture)
 			{
 				this.myRenderer.material.mainTexture = this.normalTexture;
 			}
@@ -361,7 +358,7 @@ public class ZombieScript : MonoBehaviour
 			{
 				this.StartCoroutine(this.resetZombie(0f));
 			}
-			else if (Mathf.Abs(this.AIDistance) <= 0.5f && ((Behaviour)this.AIScript).enabled && this.AIScript.health > 0)
+			else if (Mathf.Abs(this.AIDistance) <= 0.5f && this.AIScript.enabled && this.AIScript.health > 0)
 			{
 				if (this.AIDistance < 0 && this.myTransform.localScale.x != 1)
 				{
@@ -467,14 +464,13 @@ public class ZombieScript : MonoBehaviour
 		this.stunTimer = 0;
 		this.zapTimer = 0;
 		this.playerScript.updateZombieList();
-		((Behaviour)this.myScript).enabled = false;
+		this.myScript.enabled = false;
 		this.myRenderer.enabled = true;
 		yield break;
 	}
 
 	public virtual void dealDamage(int damage, int damagetype)
 	{
-		bool flag = true;
 		this.tempRandom = UnityEngine.Random.Range(0, 100);
 		this.tempRandom -= this.playerScript.critMod;
 		if (damagetype == 11)
@@ -506,25 +502,25 @@ public class ZombieScript : MonoBehaviour
 				{
 					if (damagetype == 2)
 					{
-						damage = (int)Mathf.Round((float)damage * this.playerScript.bonusExplosiveDamage);
+						damage = (int)Mathf.Round(damage * this.playerScript.bonusExplosiveDamage);
 					}
 					else
 					{
 						if (damagetype == 3)
 						{
-							damage = (int)Mathf.Round((float)damage * this.playerScript.bonusChainsawDamage);
+							damage = (int)Mathf.Round(damage * this.playerScript.bonusChainsawDamage);
 						}
 						else
 						{
 							if (damagetype == 4 || damagetype == 5)
 							{
-								damage = (int)Mathf.Round((float)damage * this.playerScript.bonusSustainedDamage);
+								damage = (int)Mathf.Round(damage * this.playerScript.bonusSustainedDamage);
 							}
 							else
 							{
 								if (damagetype == 1)
 								{
-									damage = (int)Mathf.Round((float)damage * this.playerScript.bonusBulletDamage);
+									damage = (int)Mathf.Round(damage * this.playerScript.bonusBulletDamage);
 								}
 							}
 						}
@@ -538,8 +534,8 @@ public class ZombieScript : MonoBehaviour
 			if (damagetype == 1)
 			{
 				this.tempRandom = UnityEngine.Random.Range(1, 5);
-				this.myAnimation[RuntimeServices.op_Addition("ping", this.tempRandom)].normalizedTime = 0f;
-				this.myAnimation.Play(RuntimeServices.op_Addition("ping", this.tempRandom));
+				this.myAnimation["ping" + this.tempRandom].normalizedTime = 0f;
+				this.myAnimation.Play("ping" + this.tempRandom);
 				return;
 			}
 			if (damagetype == 2)
@@ -560,9 +556,9 @@ public class ZombieScript : MonoBehaviour
 			if (damagetype == 4)
 			{
 				this.stunTimer = 0.8f;
-				this.burnAnim.enabled = flag;
+				this.burnAnim.enabled = true;
 				this.myAnimation.Play("burn");
-				if ((UnityEngine.Object)this.myRenderer.material.mainTexture != (UnityEngine.Object)this.burnTexture)
+				if (this.myRenderer.material.mainTexture != this.burnTexture)
 				{
 					this.myRenderer.material.mainTexture = this.burnTexture;
 					return;
@@ -574,9 +570,9 @@ public class ZombieScript : MonoBehaviour
 				if (damagetype == 5)
 				{
 					this.zapTimer = 0.45f;
-					this.zapAnim.enabled = flag;
+					this.zapAnim.enabled = true;
 					this.myAnimation.Play("zap");
-					if ((UnityEngine.Object)this.myRenderer.material.mainTexture != (UnityEngine.Object)this.zapTexture)
+					if (this.myRenderer.material.mainTexture != this.zapTexture)
 					{
 						this.myRenderer.material.mainTexture = this.zapTexture;
 						return;
@@ -589,10 +585,10 @@ public class ZombieScript : MonoBehaviour
 					{
 						this.playerScript.meleeHitSound.Play();
 						this.tempRandom = UnityEngine.Random.Range(1, 5);
-						this.myAnimation[RuntimeServices.op_Addition("ping", this.tempRandom)].normalizedTime = 0f;
-						this.myAnimation.Play(RuntimeServices.op_Addition("ping", this.tempRandom));
+						this.myAnimation["ping" + this.tempRandom].normalizedTime = 0f;
+						this.myAnimation.Play("ping" + this.tempRandom);
 						this.airVelocity = UnityEngine.Random.Range(3f, 4f);
-						this.airDirection = (float)(this.myTransform.localScale.x * 3) * UnityEngine.Random.Range(2f, 2.3f);
+						this.airDirection = this.myTransform.localScale.x * 3 * UnityEngine.Random.Range(2f, 2.3f);
 						this.playerScript.meleeSplat(this.myTransform.position + new Vector3(0f, 0.9f, 0f), 0f);
 						return;
 					}
@@ -600,10 +596,10 @@ public class ZombieScript : MonoBehaviour
 					{
 						this.playerScript.meleeHitSound.Play();
 						this.tempRandom = UnityEngine.Random.Range(1, 5);
-						this.myAnimation[RuntimeServices.op_Addition("ping", this.tempRandom)].normalizedTime = 0f;
-						this.myAnimation.Play(RuntimeServices.op_Addition("ping", this.tempRandom));
+						this.myAnimation["ping" + this.tempRandom].normalizedTime = 0f;
+						this.myAnimation.Play("ping" + this.tempRandom);
 						this.airVelocity = UnityEngine.Random.Range(4.2f, 5f);
-						this.airDirection = (float)(this.myTransform.localScale.x * 3) * UnityEngine.Random.Range(2.1f, 2.4f);
+						this.airDirection = this.myTransform.localScale.x * 3 * UnityEngine.Random.Range(2.1f, 2.4f);
 						this.playerScript.meleeSplat(this.myTransform.position + new Vector3(0f, 0.9f, 0f), 0f);
 						return;
 					}
@@ -611,10 +607,10 @@ public class ZombieScript : MonoBehaviour
 					{
 						this.playerScript.swordHitSound.Play();
 						this.tempRandom = UnityEngine.Random.Range(1, 5);
-						this.myAnimation[RuntimeServices.op_Addition("ping", this.tempRandom)].normalizedTime = 0f;
-						this.myAnimation.Play(RuntimeServices.op_Addition("ping", this.tempRandom));
+						this.myAnimation["ping" + this.tempRandom].normalizedTime = 0f;
+						this.myAnimation.Play("ping" + this.tempRandom);
 						this.airVelocity = UnityEngine.Random.Range(4.2f, 5f);
-						this.airDirection = (float)(this.myTransform.localScale.x * 3) * UnityEngine.Random.Range(2.1f, 2.4f);
+						this.airDirection = this.myTransform.localScale.x * 3 * UnityEngine.Random.Range(2.1f, 2.4f);
 						this.playerScript.meleeSplat(this.myTransform.position + new Vector3(0f, 0.9f, 0f), 0f);
 					}
 					return;
@@ -625,11 +621,11 @@ public class ZombieScript : MonoBehaviour
 		{
 			this.zapTimer = 0f;
 			this.stunTimer = 0f;
-			if (this.playerScript.driving == flag)
+			if (this.playerScript.driving)
 			{
-				this.cashValue = (int)((float)this.cashValue * 0.65f);
+				this.cashValue = (int)(this.cashValue * 0.65f);
 			}
-			this.playerScript.cash += (int)Mathf.Round((float)this.cashValue * this.playerScript.bonusCash);
+			this.playerScript.cash += (int)Mathf.Round(this.cashValue * this.playerScript.bonusCash);
 			this.playerScript.cashDisplay();
 			if (this.playerScript.zombiesKilled < 9999)
 			{
@@ -665,7 +661,7 @@ public class ZombieScript : MonoBehaviour
 					{
 						if (UnityEngine.Random.Range(0, 2) == 0)
 						{
-							this.playerScript.chainsawDeath(this.myTransform.position + new Vector3(0f, 0.6f, 0f), (float)this.myTransform.localScale.x * 3.3f);
+							this.playerScript.chainsawDeath(this.myTransform.position + new Vector3(0f, 0.6f, 0f), this.myTransform.localScale.x * 3.3f);
 							this.playerScript.splatSound.pitch = UnityEngine.Random.Range(0.8f, 1.2f);
 							this.playerScript.splatSound.Play();
 							this.myAnimation.Play("splatterdeath");
@@ -726,7 +722,7 @@ public class ZombieScript : MonoBehaviour
 		this.playerScript.splatSound.pitch = UnityEngine.Random.Range(0.8f, 1.2f);
 		this.playerScript.splatSound.Play();
 		this.myRenderer.material.mainTexture = this.decapTexture;
-		this.playerScript.zombieHeadshot(this.myTransform.position + new Vector3((float)this.myTransform.localScale.x * 1.4f, 0.2f, 0f), 0f);
+		this.playerScript.zombieHeadshot(this.myTransform.position + new Vector3(this.myTransform.localScale.x * 1.4f, 0.2f, 0f), 0f);
 		yield break;
 	}
 
