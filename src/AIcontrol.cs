@@ -44,7 +44,7 @@ public class AIcontrol : MonoBehaviour {
 	
 	private int randomRoll;
 	private int randomGun;
-	private Transform temp;
+	private Transform bloodTransform;
 	
 	
 	public void Awake() {
@@ -121,33 +121,33 @@ public class AIcontrol : MonoBehaviour {
 				shootDelay -= Time.deltaTime;
 			}
 			else if (!(shootDelay > 0) && !(Mathf.Abs(playerDistance) > minimumDistance)){
-				float tempDistance = 0;
-				float tempTargetDistance = 100.0f;
+				float zombieDistance = 0;
+				float targetDistance = 100.0f;
 				
-				GameObject tempTarget = null;
-				for (int b = 0; b < playerScript.zombieList.Length; b++) {
-					if (playerScript.zombieList[b]) {
-						tempDistance = myTransform.position.x - playerScript.zombieList[b].transform.position.x;
-						if (tempDistance * myTransform.localScale.x > 0) {
-							if (!(tempDistance * myTransform.localScale.x >= tempTargetDistance)) {
-								if (Mathf.Abs(playerTransform.position.x - playerScript.zombieList[b].transform.position.x) < 4.3f) {
-									tempTarget = playerScript.zombieList[b];
-									tempTargetDistance = Mathf.Abs(tempDistance);
+				GameObject target = null;
+				for (int zombieIndex = 0; zombieIndex < playerScript.zombieList.Length; zombieIndex++) {
+					if (playerScript.zombieList[zombieIndex]) {
+						zombieDistance = myTransform.position.x - playerScript.zombieList[zombieIndex].transform.position.x;
+						if (zombieDistance * myTransform.localScale.x > 0) {
+							if (!(zombieDistance * myTransform.localScale.x >= targetDistance)) {
+								if (Mathf.Abs(playerTransform.position.x - playerScript.zombieList[zombieIndex].transform.position.x) < 4.3f) {
+									target = playerScript.zombieList[zombieIndex];
+									targetDistance = Mathf.Abs(zombieDistance);
 								}
 							}
 						}
 					}
 				}
 				
-				if (!tempTarget && (playerDistance <= minimumDistance)) {
-					for (int c = 0; c < playerScript.zombieList.Length; c++) {
-						if (playerScript.zombieList[c]) {
-							tempDistance = myTransform.position.x - playerScript.zombieList[c].transform.position.x;
-							if (!(tempDistance * myTransform.localScale.x >= 0)) {
-								if (!(Mathf.Abs(tempDistance) >= tempTargetDistance)) {
-									if ((Mathf.Abs(playerTransform.position.x - playerScript.zombieList[c].transform.position.x) < 4.3f)) {
-										tempTarget = playerScript.zombieList[c];
-										tempTargetDistance = Mathf.Abs(tempDistance);
+				if (!target && (playerDistance <= minimumDistance)) {
+					for (int zombieIndex = 0; zombieIndex < playerScript.zombieList.Length; zombieIndex++) {
+						if (playerScript.zombieList[zombieIndex]) {
+							zombieDistance = myTransform.position.x - playerScript.zombieList[zombieIndex].transform.position.x;
+							if (!(zombieDistance * myTransform.localScale.x >= 0)) {
+								if (!(Mathf.Abs(zombieDistance) >= targetDistance)) {
+									if ((Mathf.Abs(playerTransform.position.x - playerScript.zombieList[zombieIndex].transform.position.x) < 4.3f)) {
+										target = playerScript.zombieList[zombieIndex];
+										targetDistance = Mathf.Abs(zombieDistance);
 									}
 								}
 							}
@@ -155,7 +155,7 @@ public class AIcontrol : MonoBehaviour {
 					}
 					
 					
-					if (tempTarget) {
+					if (target) {
 						Vector3 tempScale = myTransform.localScale;
 						tempScale.x = tempScale.x * -1;
 						myTransform.localScale = tempScale;
@@ -164,7 +164,7 @@ public class AIcontrol : MonoBehaviour {
 					}
 				}
 				
-				if (tempTarget && (Mathf.Abs(tempTargetDistance) < shootingRange)) {
+				if (target && (Mathf.Abs(targetDistance) < shootingRange)) {
 	   				if (!(myTransform.position.x > movementTarget + 0.1f) && !(myTransform.position.x < movementTarget - 0.1f)) {
 	      				myAnimation.Play(fireString);
 	      			}
@@ -209,7 +209,7 @@ public class AIcontrol : MonoBehaviour {
 						playerScript.shellsMaterial.Push(1);
 					}
 					
-					victimScript = (ZombieScript) tempTarget.GetComponent("ZombieScript");
+					victimScript = (ZombieScript) target.GetComponent("ZombieScript");
 					victimScript.dealDamage(1 + Mathf.RoundToInt((playerScript.level - 1) * 0.45f), 1);
 				}
 				
@@ -370,18 +370,18 @@ public class AIcontrol : MonoBehaviour {
 			myAnimation.Play("ping" + animset);
 			
 			for (i = 1; i < 3; i++) {
-				temp = playerScript.shellCasingDepot.Find("blood" + playerScript.whichBlood);
-				temp.position = myTransform.position + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(0.3f, 1.0f), 0);
-				Vector3 tempAngles = temp.localEulerAngles;
+				bloodTransform = playerScript.shellCasingDepot.Find("blood" + playerScript.whichBlood);
+				bloodTransform.position = myTransform.position + new Vector3(Random.Range(-0.1f, 0.1f), Random.Range(0.3f, 1.0f), 0);
+				Vector3 tempAngles = bloodTransform.localEulerAngles;
 				tempAngles.z = Random.Range(0f, 360f);
-				temp.localEulerAngles = tempAngles;
+				bloodTransform.localEulerAngles = tempAngles;
 				float randomScale = Random.Range(0.6f, 1.7f);
-				temp.localScale = new Vector3(randomScale, randomScale, randomScale);
+				bloodTransform.localScale = new Vector3(randomScale, randomScale, randomScale);
 				playerScript.whichBlood++;
 				if (playerScript.whichBlood > 15) {
 					playerScript.whichBlood = 1;
 				}
-				playerScript.shells.Push(temp);
+				playerScript.shells.Push(bloodTransform);
 				playerScript.shellsX.Push(Random.Range(-4.2f, 4.2f));
 				playerScript.shellsY.Push(Random.Range(6.1f, 12.2f));
 				playerScript.shellsSpin.Push(777);
