@@ -494,8 +494,8 @@ public partial class Playercontrol : MonoBehaviour
 			foreach(GameObject x in zombieList){
 				if(x != null){
 					if(x.transform.position.x > vehicleFront.position.x && x.transform.position.x < vehicleBack.position.x){
-						otherScriptFireBullet = (ZombieScript)x.GetComponent("ZombieScript");
-						otherScriptFireBullet.dealDamage(10000, 2);
+						hitZombieScript = (ZombieScript)x.GetComponent("ZombieScript");
+						hitZombieScript.dealDamage(10000, 2);
 					}
 				}
 			}

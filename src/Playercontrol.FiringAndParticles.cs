@@ -3,7 +3,7 @@ using UnityEngine;
 public partial class Playercontrol: MonoBehaviour {
 	virtual public void  fireBullet() {
 		closestZombie = null;
-		otherScriptFireBullet = null;
+		hitZombieScript = null;
 		lastDistance = 1000f;
 		thisDistance = 0;
 		float tempx = 0;
@@ -37,8 +37,8 @@ public partial class Playercontrol: MonoBehaviour {
 				}
 			}
 			if (closestZombie) {
-				otherScriptFireBullet = (ZombieScript)closestZombie.GetComponent("ZombieScript");
-				otherScriptFireBullet.dealDamage(pistolDamage[pistolTier - 1], 1);
+				hitZombieScript = (ZombieScript)closestZombie.GetComponent("ZombieScript");
+				hitZombieScript.dealDamage(pistolDamage[pistolTier - 1], 1);
 			}
 			ammoDisplay();
 			if (pistolTier == 3) {
@@ -96,8 +96,8 @@ public partial class Playercontrol: MonoBehaviour {
 			}
 			if (closestZombie) {
 				damage = shotgunDamage[shotgunTier - 1];
-				otherScriptFireBullet = (ZombieScript)closestZombie.GetComponent("ZombieScript");
-				otherScriptFireBullet.dealDamage(Mathf.Clamp(damage + damage * 4 - Mathf.RoundToInt(lastDistance * 5), 1, 100), 1);
+				hitZombieScript = (ZombieScript)closestZombie.GetComponent("ZombieScript");
+				hitZombieScript.dealDamage(Mathf.Clamp(damage + damage * 4 - Mathf.RoundToInt(lastDistance * 5), 1, 100), 1);
 			}
 			ammoDisplay();
 			if (Random.Range(0, 2) == 0) {
@@ -141,8 +141,8 @@ public partial class Playercontrol: MonoBehaviour {
 				}
 			}
 			if (closestZombie) {
-				otherScriptFireBullet = (ZombieScript)closestZombie.GetComponent("ZombieScript");
-				otherScriptFireBullet.dealDamage(automaticDamage[automaticTier - 1], 1);
+				hitZombieScript = (ZombieScript)closestZombie.GetComponent("ZombieScript");
+				hitZombieScript.dealDamage(automaticDamage[automaticTier - 1], 1);
 			}
 			ammoDisplay();
 			if (automaticTier == 3) {
@@ -198,8 +198,8 @@ public partial class Playercontrol: MonoBehaviour {
 				if (individual) {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
 					if (thisDistance * myTransform.localScale.x > Mathf.Abs(tempx) - .8f * explosiveTier && thisDistance * myTransform.localScale.x < Mathf.Abs(tempx) + .8f * explosiveTier) {
-						otherScriptFireBullet = (ZombieScript)individual.GetComponent("ZombieScript");
-						otherScriptFireBullet.dealDamage(explosiveDamage[explosiveTier - 1], 2);
+						hitZombieScript = (ZombieScript)individual.GetComponent("ZombieScript");
+						hitZombieScript.dealDamage(explosiveDamage[explosiveTier - 1], 2);
 					}
 				}
 			}
@@ -227,8 +227,8 @@ public partial class Playercontrol: MonoBehaviour {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
 					if (thisDistance * myTransform.localScale.x > 0) {
 						if (thisDistance * myTransform.localScale.x < tempy) {
-							otherScriptFireBullet = (ZombieScript)individual.GetComponent("ZombieScript");
-							otherScriptFireBullet.dealDamage(sustainedDamage[sustainedTier - 1], damageType);
+							hitZombieScript = (ZombieScript)individual.GetComponent("ZombieScript");
+							hitZombieScript.dealDamage(sustainedDamage[sustainedTier - 1], damageType);
 							if (damageType == 3) {
 								chainsawingSomething = true;
 							}
@@ -278,39 +278,39 @@ public partial class Playercontrol: MonoBehaviour {
 	}
 	virtual public void  animateParticles() {
 		Transform shellTransform = null;
-		tempSpawn = null;
+		groundDecal = null;
 		float tempy = 0;
 		Vector3 tempvector;
 		int x = 0;
 		x = 0;
 		for (; x < shells.length; x++) {
-			tempMaterial = System.Convert.ToInt32(shellsMaterial[x]);
-			if (tempMaterial != 6) {
+			shellMaterial = System.Convert.ToInt32(shellsMaterial[x]);
+			if (shellMaterial != 6) {
 				shellTransform = (shells[x] as Transform);
-				tempX = System.Convert.ToSingle(shellsX[x]);
-				tempY = System.Convert.ToSingle(shellsY[x]);
-				tempSpin = System.Convert.ToSingle(shellsSpin[x]);
-				shellTransform.Translate(tempX * Time.deltaTime, tempY * Time.deltaTime, 0, Space.World);
-				if (tempSpin != 777) {
-					shellTransform.Rotate(0, 0, tempSpin * 360 * Time.deltaTime);
+				shellVelocityX = System.Convert.ToSingle(shellsX[x]);
+				shellVelocityY = System.Convert.ToSingle(shellsY[x]);
+				shellSpin = System.Convert.ToSingle(shellsSpin[x]);
+				shellTransform.Translate(shellVelocityX * Time.deltaTime, shellVelocityY * Time.deltaTime, 0, Space.World);
+				if (shellSpin != 777) {
+					shellTransform.Rotate(0, 0, shellSpin * 360 * Time.deltaTime);
 				}
-				else if (tempX > 0) {
-					angleCalc = Mathf.Clamp(tempY + 10, 0, 20) / 2;
+				else if (shellVelocityX > 0) {
+					angleCalc = Mathf.Clamp(shellVelocityY + 10, 0, 20) / 2;
 					tempy = angleCalc * 18 + 180;
 					tempvector = shellTransform.localEulerAngles;
 					tempvector.z = tempy;
 					shellTransform.localEulerAngles = tempvector;
 				}
 				else {
-					angleCalc = (Mathf.Clamp(tempY - 10, -20, 0)) / 2;
+					angleCalc = (Mathf.Clamp(shellVelocityY - 10, -20, 0)) / 2;
 					tempy = angleCalc * -18;
 					tempvector = shellTransform.localEulerAngles;
 					tempvector.z = tempy;
 					shellTransform.localEulerAngles = tempvector;
 				}
-				shellsY[x] = tempY - 35 * Time.deltaTime;
-				if (tempMaterial == 1) {
-					if (shellTransform.position.y <= .08f && tempY >= -8) {
+				shellsY[x] = shellVelocityY - 35 * Time.deltaTime;
+				if (shellMaterial == 1) {
+					if (shellTransform.position.y <= .08f && shellVelocityY >= -8) {
 						shellTransform.position = new Vector3(shellTransform.position.x, -5, shellTransform.position.z);
 						shells.RemoveAt(x);
 						shellsX.RemoveAt(x);
@@ -321,17 +321,17 @@ public partial class Playercontrol: MonoBehaviour {
 					}
 					else if (shellTransform.position.y <= .08f) {
 						shellTransform.position = new Vector3(shellTransform.position.x, .08f, shellTransform.position.z);
-						shellsY[x] = tempY * -.5f;
+						shellsY[x] = shellVelocityY * -.5f;
 					}
 				}
 				else {
-					if (tempMaterial == 2) {
+					if (shellMaterial == 2) {
 						if (shellTransform.position.y <= .08f) {
-							tempSpawn = (shellCasingDepot.Find("pile" + whichMeatPile));
-							tempSpawn.position = shellTransform.position;
-							tempSpawn.position = new Vector3(tempSpawn.position.x, -.02f, tempSpawn.position.z);
-							tempSpawn.position = new Vector3(tempSpawn.position.x, tempSpawn.position.y, tempSpawn.position.z + .1f);
-							tempSpawn.rotation = Quaternion.identity;
+							groundDecal = (shellCasingDepot.Find("pile" + whichMeatPile));
+							groundDecal.position = shellTransform.position;
+							groundDecal.position = new Vector3(groundDecal.position.x, -.02f, groundDecal.position.z);
+							groundDecal.position = new Vector3(groundDecal.position.x, groundDecal.position.y, groundDecal.position.z + .1f);
+							groundDecal.rotation = Quaternion.identity;
 							whichMeatPile++;
 							if (whichMeatPile > 5) {
 								whichMeatPile = 1;
@@ -346,13 +346,13 @@ public partial class Playercontrol: MonoBehaviour {
 							continue;
 						}
 					}
-					if (tempMaterial == 3) {
+					if (shellMaterial == 3) {
 						if (shellTransform.position.y <= .08f) {
-							tempSpawn = (shellCasingDepot.Find("bonepile" + whichBonepile));
-							tempSpawn.position = shellTransform.position;
-							tempSpawn.position = new Vector3(tempSpawn.position.x, -.02f, tempSpawn.position.z);
-							tempSpawn.position = new Vector3(tempSpawn.position.x, tempSpawn.position.y, tempSpawn.position.z + .1f);
-							tempSpawn.rotation = Quaternion.identity;
+							groundDecal = (shellCasingDepot.Find("bonepile" + whichBonepile));
+							groundDecal.position = shellTransform.position;
+							groundDecal.position = new Vector3(groundDecal.position.x, -.02f, groundDecal.position.z);
+							groundDecal.position = new Vector3(groundDecal.position.x, groundDecal.position.y, groundDecal.position.z + .1f);
+							groundDecal.rotation = Quaternion.identity;
 							whichBonepile++;
 							if (whichBonepile > 5) {
 								whichBonepile = 1;
@@ -367,13 +367,13 @@ public partial class Playercontrol: MonoBehaviour {
 							continue;
 						}
 					}
-					if (tempMaterial == 4) {
+					if (shellMaterial == 4) {
 						if (shellTransform.position.y <= .08f) {
-							tempSpawn = (shellCasingDepot.Find("puddle" + whichPuddle));
-							tempSpawn.position = shellTransform.position;
-							tempSpawn.position = new Vector3(tempSpawn.position.x, -.02f, tempSpawn.position.z);
-							tempSpawn.position = new Vector3(tempSpawn.position.x, tempSpawn.position.y, tempSpawn.position.z + .1f);
-							tempSpawn.rotation = Quaternion.identity;
+							groundDecal = (shellCasingDepot.Find("puddle" + whichPuddle));
+							groundDecal.position = shellTransform.position;
+							groundDecal.position = new Vector3(groundDecal.position.x, -.02f, groundDecal.position.z);
+							groundDecal.position = new Vector3(groundDecal.position.x, groundDecal.position.y, groundDecal.position.z + .1f);
+							groundDecal.rotation = Quaternion.identity;
 							whichPuddle++;
 							if (whichPuddle > 15) {
 								whichPuddle = 1;
@@ -388,7 +388,7 @@ public partial class Playercontrol: MonoBehaviour {
 							continue;
 						}
 					}
-					if (tempMaterial == 5) {
+					if (shellMaterial == 5) {
 						if (shellTransform.position.y <= .08f) {
 							shellTransform.position = new Vector3(shellTransform.position.x, -5, shellTransform.position.z);
 							shells.RemoveAt(x);

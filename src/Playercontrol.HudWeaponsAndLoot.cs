@@ -214,36 +214,36 @@ public partial class Playercontrol : MonoBehaviour
     public virtual void ammoDisplay() {  
     bool noChangeNeeded = true;
     if (weapon == 1) {
-    tempAmmo = pistolAmmo;
+    currentWeaponAmmo = pistolAmmo;
     }
     else if (weapon == 2) {
-    tempAmmo = shotgunAmmo;
+    currentWeaponAmmo = shotgunAmmo;
     }
     else if (weapon == 3) {
-    tempAmmo = automaticAmmo;
+    currentWeaponAmmo = automaticAmmo;
     }
     else if (weapon == 4) {
-    tempAmmo = explosiveAmmo;
+    currentWeaponAmmo = explosiveAmmo;
     }
     else if (weapon == 5) {
-    tempAmmo = sustainedAmmo;
+    currentWeaponAmmo = sustainedAmmo;
     }
     int ii = 0;
-    if (ammoDisplayed != tempAmmo) {             
+    if (ammoDisplayed != currentWeaponAmmo) {             
     foreach (Transform ammoUD in lastUsedAmmoDigits) {
         Vector3 ammoUDPosition = ammoUD.localPosition;
         ammoUDPosition.y = 3;
         ammoUD.localPosition = ammoUDPosition;
     }
     lastUsedAmmoDigits.Clear();
-    if (tempAmmo > 999) {
-    tempAmmo = 999;
+    if (currentWeaponAmmo > 999) {
+    currentWeaponAmmo = 999;
     }
-    else if (tempAmmo < 0) {
-    tempAmmo = 0;
+    else if (currentWeaponAmmo < 0) {
+    currentWeaponAmmo = 0;
     }
-    ammoDisplayed = tempAmmo;
-    ammoString = tempAmmo.ToString();
+    ammoDisplayed = currentWeaponAmmo;
+    ammoString = currentWeaponAmmo.ToString();
     ii = ammoString.Length - 1;
     while (ii >= 0) {
         Transform ammoDigitChosen = UI.Find("ammo" + ammoString[ii] + ((ii) + 1));
@@ -252,7 +252,7 @@ public partial class Playercontrol : MonoBehaviour
     ii -= 1;
     }
     // Grey-out weapon if no ammo
-    if (tempAmmo == 0 && meleeing == false) {
+    if (currentWeaponAmmo == 0 && meleeing == false) {
     weaponGreyOut = true;
     if (oversizedGunIcon) {
     oversizedGunIcon.localScale = new Vector3(1, 1, 1);
@@ -261,7 +261,7 @@ public partial class Playercontrol : MonoBehaviour
     oversizedGunIcon.position = UI.Find(weapon + "1").position + new Vector3(0, 0, 0.1f);
     oversizedGunIcon.localScale = new Vector3(1.3f, 1.3f, 1.3f);
     }
-    else if (tempAmmo > 0 && weaponGreyOut == noChangeNeeded) {            
+    else if (currentWeaponAmmo > 0 && weaponGreyOut == noChangeNeeded) {            
     weaponGreyOut = false;
     Vector3 greyIconPosition = UI.Find(weapon + "2").localPosition;
     greyIconPosition.x = 9;

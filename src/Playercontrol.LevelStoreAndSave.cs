@@ -6,7 +6,7 @@ public partial class Playercontrol : MonoBehaviour
 		int randomInt = 0;
 		string cashType = "cash";
 		int cashValue = 50;
-		HouseScript houseScriptTemp = null;
+		HouseScript houseScript = null;
 		
 		for (int i = 0; i < housesPerLevel; i++)
 		{
@@ -107,16 +107,16 @@ public partial class Playercontrol : MonoBehaviour
 			
 			//HOUSESCRIPT
 			
-			houseScriptTemp = houseSpawn.gameObject.GetComponent(typeof(HouseScript)) as HouseScript;
-			houseScriptTemp.reward = cashType;
-			houseScriptTemp.cashValue = cashValue;
+			houseScript = houseSpawn.gameObject.GetComponent(typeof(HouseScript)) as HouseScript;
+			houseScript.reward = cashType;
+			houseScript.cashValue = cashValue;
 			
 			///SURVIVORS
 			
 			randomInt = Random.Range (1, 101);
 			if (randomInt <= 5 && level > 2)
 			{
-				houseScriptTemp.survivor = true;
+				houseScript.survivor = true;
 			}
 		}
 		
@@ -161,10 +161,10 @@ public partial class Playercontrol : MonoBehaviour
 	public virtual void  generateTutorialLevel (){
 		houseSpawn = Instantiate (housePrefab1, new Vector3 (myTransform.position.x-12, 0.05536f, -1.5624f), Quaternion.identity) as Transform;
 		
-		HouseScript houseScriptTemp = null;
-		houseScriptTemp = houseSpawn.gameObject.GetComponent(typeof(HouseScript)) as HouseScript;
-		houseScriptTemp.reward = "cash";
-		houseScriptTemp.cashValue = 35;
+		HouseScript houseScript = null;
+		houseScript = houseSpawn.gameObject.GetComponent(typeof(HouseScript)) as HouseScript;
+		houseScript.reward = "cash";
+		houseScript.cashValue = 35;
 		
 		levelStart.position = new Vector3(myTransform.position.x+10, levelStart.position.y, levelStart.position.z);
 		levelEnd.position = new Vector3(myTransform.position.x-1000, levelEnd.position.y, levelEnd.position.z);
@@ -610,8 +610,8 @@ public partial class Playercontrol : MonoBehaviour
 		int j = 0;
 		for (j = 0; j < 20; ++j)
 		{
-			deleteAllZombiesTemp = zombieObjects[j].GetComponent(typeof(ZombieScript)) as ZombieScript;
-			StartCoroutine(deleteAllZombiesTemp.resetZombie(0));
+			zombieToReset = zombieObjects[j].GetComponent(typeof(ZombieScript)) as ZombieScript;
+			StartCoroutine(zombieToReset.resetZombie(0));
 		}
 	}
 }

@@ -71,9 +71,9 @@ public partial class Playercontrol : MonoBehaviour {
       if (houseTimer >= 1.4f && houseTimer < 5f && !driving) {
 		  houseTimer = 5;
       
-            houseScriptTemp = (HouseScript)doorAnim.gameObject.GetComponent(typeof(HouseScript));
-            doorAnim.gameObject.transform.Find("houseGeo").renderer.material.mainTexture = houseScriptTemp.altTexture;
-            lootHouse(houseScriptTemp);
+            enteredHouseScript = (HouseScript)doorAnim.gameObject.GetComponent(typeof(HouseScript));
+            doorAnim.gameObject.transform.Find("houseGeo").renderer.material.mainTexture = enteredHouseScript.altTexture;
+            lootHouse(enteredHouseScript);
             }
       else if (houseTimer >= 1.2f && houseTimer < 5f && driving) {
         houseTimer = 5;

@@ -466,7 +466,7 @@ public partial class Playercontrol : MonoBehaviour {
 	private int doorButtonReset = 1;
 	private int storeButtonReset = 1;
 	
-	private HouseScript houseScriptTemp;
+	private HouseScript enteredHouseScript;
 	
 	// Further input handling variables
 	private Ray inputRay;
@@ -506,14 +506,14 @@ public partial class Playercontrol : MonoBehaviour {
 	private GameObject closestZombie;
 	private float lastDistance = 1000f;
 	private float thisDistance;
-	private ZombieScript otherScriptFireBullet;
+	private ZombieScript hitZombieScript;
 	private int damage;
 	private int damageType;
-	private float tempX;
-	private float tempY;
-	private float tempSpin;
-	private int tempMaterial;
-	private Transform tempSpawn;
+	private float shellVelocityX;
+	private float shellVelocityY;
+	private float shellSpin;
+	private int shellMaterial;
+	private Transform groundDecal;
 	private float angleCalc;
 	
 	public Transform sidewalk1;
@@ -521,7 +521,7 @@ public partial class Playercontrol : MonoBehaviour {
 	
 	private string cashString;
 	
-	private int tempAmmo = 0;
+	private int currentWeaponAmmo = 0;
 	private string ammoString;
 	
 	public Transform lootIconCash;
@@ -621,7 +621,7 @@ public partial class Playercontrol : MonoBehaviour {
 	public Transform balloon11;
 	
 	// helper to get rid of the ones that don't have the position scripts on them.
-	private ZombieScript deleteAllZombiesTemp;
+	private ZombieScript zombieToReset;
 	
 	private int fakeTouchCount;		// For the NGUI hack to catch button releases.
 	
