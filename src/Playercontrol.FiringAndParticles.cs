@@ -6,8 +6,8 @@ public partial class Playercontrol: MonoBehaviour {
 		hitZombieScript = null;
 		lastDistance = 1000f;
 		thisDistance = 0;
-		float tempx = 0;
-		float tempy = 0;
+		float blastOffsetX = 0;
+		float sustainedReach = 0;
 		if (weapon == 1 && pistolAmmo > 0) {
 			pistolAmmo--;
 			fireCooldown = .15f;
@@ -23,9 +23,9 @@ public partial class Playercontrol: MonoBehaviour {
 			shellsY.Push(Random.Range(5.1f, 7.2f));
 			shellsSpin.Push(Random.Range(-1.7f, -5.1f) * myTransform.localScale.x);
 			shellsMaterial.Push(1);
-			GameObject[] tempzl5 = (zombieList as GameObject[]);
-			for (int tempzli5 = 0; tempzli5 < tempzl5.Length; tempzli5++) {
-				GameObject individual = (tempzl5[tempzli5] as GameObject);
+			GameObject[] zombies = zombieList;
+			for (int i = 0; i < zombies.Length; i++) {
+				GameObject individual = zombies[i];
 				if (individual) {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
 					if (thisDistance * myTransform.localScale.x > 0) {
@@ -81,9 +81,9 @@ public partial class Playercontrol: MonoBehaviour {
 			shellsY.Push(Random.Range(6.1f, 8.2f));
 			shellsSpin.Push(Random.Range(-3.7f, -5.1f) * myTransform.localScale.x);
 			shellsMaterial.Push(1);
-			GameObject[] tempzl6 = (zombieList as GameObject[]);
-			for (int tempzli6 = 0; tempzli6 < tempzl6.Length; tempzli6++) {
-				GameObject individual = (tempzl6[tempzli6] as GameObject);
+			GameObject[] zombies = zombieList;
+			for (int i = 0; i < zombies.Length; i++) {
+				GameObject individual = zombies[i];
 				if (individual) {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
 					if (thisDistance * myTransform.localScale.x > 0) {
@@ -127,9 +127,9 @@ public partial class Playercontrol: MonoBehaviour {
 			shellsY.Push(Random.Range(5.1f, 7.2f));
 			shellsSpin.Push(Random.Range(-1.7f, -5.1f) * myTransform.localScale.x);
 			shellsMaterial.Push(1);
-			GameObject[] tempzl7 = (zombieList as GameObject[]);
-			for (int tempzli7 = 0; tempzli7 < tempzl7.Length; tempzli7++) {
-				GameObject individual = (tempzl7[tempzli7] as GameObject);
+			GameObject[] zombies = zombieList;
+			for (int i = 0; i < zombies.Length; i++) {
+				GameObject individual = zombies[i];
 				if (individual) {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
 					if (thisDistance * myTransform.localScale.x > 0) {
@@ -163,10 +163,10 @@ public partial class Playercontrol: MonoBehaviour {
 		else if (weapon == 4 && explosiveAmmo > 0) {
 			explosiveAmmo--;
 			fireCooldown = .55f;
-			tempx = 2.65f * -myTransform.localScale.x;
-			GameObject[] tempzl8 = (zombieList as GameObject[]);
-			for (int tempzli8 = 0; tempzli8 < tempzl8.Length; tempzli8++) {
-				GameObject individual = (tempzl8[tempzli8] as GameObject);
+			blastOffsetX = 2.65f * -myTransform.localScale.x;
+			GameObject[] aimZombies = zombieList;
+			for (int i = 0; i < aimZombies.Length; i++) {
+				GameObject individual = aimZombies[i];
 				if (individual) {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
 					if (thisDistance * myTransform.localScale.x > 0) {
@@ -178,26 +178,26 @@ public partial class Playercontrol: MonoBehaviour {
 				}
 			}
 			if (closestZombie) {
-				tempx = closestZombie.transform.position.x - myTransform.position.x;
+				blastOffsetX = closestZombie.transform.position.x - myTransform.position.x;
 			}
-			if (Mathf.Abs(tempx) < .8f * explosiveTier) {
-				tempx = .8f * explosiveTier * -myTransform.localScale.x;
+			if (Mathf.Abs(blastOffsetX) < .8f * explosiveTier) {
+				blastOffsetX = .8f * explosiveTier * -myTransform.localScale.x;
 			}
 			if (explosiveTier == 1) {
-				generateExplosion(new Vector3(1.5f, 1.5f, 1.5f), tempx);
+				generateExplosion(new Vector3(1.5f, 1.5f, 1.5f), blastOffsetX);
 			}
 			else if (explosiveTier == 2) {
-				generateExplosion(new Vector3(2.1f, 2.1f, 2.1f), tempx);
+				generateExplosion(new Vector3(2.1f, 2.1f, 2.1f), blastOffsetX);
 			}
 			else if (explosiveTier == 3) {
-				generateExplosion(new Vector3(2.7f, 2.7f, 2.7f), tempx);
+				generateExplosion(new Vector3(2.7f, 2.7f, 2.7f), blastOffsetX);
 			}
-			GameObject[] tempzl9 = (zombieList as GameObject[]);
-			for (int tempzli9 = 0; tempzli9 < tempzl9.Length; tempzli9++) {
-				GameObject individual = (tempzl9[tempzli9] as GameObject);
+			GameObject[] blastZombies = zombieList;
+			for (int i = 0; i < blastZombies.Length; i++) {
+				GameObject individual = blastZombies[i];
 				if (individual) {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
-					if (thisDistance * myTransform.localScale.x > Mathf.Abs(tempx) - .8f * explosiveTier && thisDistance * myTransform.localScale.x < Mathf.Abs(tempx) + .8f * explosiveTier) {
+					if (thisDistance * myTransform.localScale.x > Mathf.Abs(blastOffsetX) - .8f * explosiveTier && thisDistance * myTransform.localScale.x < Mathf.Abs(blastOffsetX) + .8f * explosiveTier) {
 						hitZombieScript = (ZombieScript)individual.GetComponent("ZombieScript");
 						hitZombieScript.dealDamage(explosiveDamage[explosiveTier - 1], 2);
 					}
@@ -210,7 +210,7 @@ public partial class Playercontrol: MonoBehaviour {
 		else if (weapon == 5 && sustainedAmmo > 0) {
 			sustainedAmmo--;
 			fireCooldown = .1f;
-			tempy = sustainedRange[sustainedTier - 1];
+			sustainedReach = sustainedRange[sustainedTier - 1];
 			if (sustainedTier == 1) {
 				damageType = 3;
 			}
@@ -220,13 +220,13 @@ public partial class Playercontrol: MonoBehaviour {
 			else if (sustainedTier == 3) {
 				damageType = 5;
 			}
-			GameObject[] tempzl10 = (zombieList as GameObject[]);
-			for (int tempzli10 = 0; tempzli10 < tempzl10.Length; tempzli10++) {
-				GameObject individual = (tempzl10[tempzli10] as GameObject);
+			GameObject[] zombies = zombieList;
+			for (int i = 0; i < zombies.Length; i++) {
+				GameObject individual = zombies[i];
 				if (individual) {
 					thisDistance = myTransform.position.x - individual.transform.position.x;
 					if (thisDistance * myTransform.localScale.x > 0) {
-						if (thisDistance * myTransform.localScale.x < tempy) {
+						if (thisDistance * myTransform.localScale.x < sustainedReach) {
 							hitZombieScript = (ZombieScript)individual.GetComponent("ZombieScript");
 							hitZombieScript.dealDamage(sustainedDamage[sustainedTier - 1], damageType);
 							if (damageType == 3) {
@@ -279,10 +279,8 @@ public partial class Playercontrol: MonoBehaviour {
 	virtual public void  animateParticles() {
 		Transform shellTransform = null;
 		groundDecal = null;
-		float tempy = 0;
-		Vector3 tempvector;
+		Vector3 shellAngles;
 		int x = 0;
-		x = 0;
 		for (; x < shells.length; x++) {
 			shellMaterial = System.Convert.ToInt32(shellsMaterial[x]);
 			if (shellMaterial != 6) {
@@ -296,17 +294,15 @@ public partial class Playercontrol: MonoBehaviour {
 				}
 				else if (shellVelocityX > 0) {
 					angleCalc = Mathf.Clamp(shellVelocityY + 10, 0, 20) / 2;
-					tempy = angleCalc * 18 + 180;
-					tempvector = shellTransform.localEulerAngles;
-					tempvector.z = tempy;
-					shellTransform.localEulerAngles = tempvector;
+					shellAngles = shellTransform.localEulerAngles;
+					shellAngles.z = angleCalc * 18 + 180;
+					shellTransform.localEulerAngles = shellAngles;
 				}
 				else {
 					angleCalc = (Mathf.Clamp(shellVelocityY - 10, -20, 0)) / 2;
-					tempy = angleCalc * -18;
-					tempvector = shellTransform.localEulerAngles;
-					tempvector.z = tempy;
-					shellTransform.localEulerAngles = tempvector;
+					shellAngles = shellTransform.localEulerAngles;
+					shellAngles.z = angleCalc * -18;
+					shellTransform.localEulerAngles = shellAngles;
 				}
 				shellsY[x] = shellVelocityY - 35 * Time.deltaTime;
 				if (shellMaterial == 1) {
