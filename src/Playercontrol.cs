@@ -58,8 +58,8 @@ public partial class Playercontrol : MonoBehaviour {
 	public bool meleeing;
 	
 	/// <summary>
-	/// Not read anywhere in this class's shown methods; gameStart calls interpretDifficulty only
-	/// after the optional load and the skin switch.
+	/// Difficulty 1 to 3; gameStart calls interpretDifficulty only after the optional load and the
+	/// skin switch.
 	/// </summary>
 	public int difficulty = 2;
 	public int startingLives = 1;
