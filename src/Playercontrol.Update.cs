@@ -4,7 +4,6 @@ using System.Collections;
 public partial class Playercontrol : MonoBehaviour {
 	public void Update () {
     //Animations
-    var myPlaying = true;
 	    HUDadjust();
 	    animateCar();
     
@@ -12,7 +11,7 @@ public partial class Playercontrol : MonoBehaviour {
       fakeTouches();
       }
       //Reset buttons
-	    if (gameActive == myPlaying) {
+	    if (gameActive == true) {
 
       if (!demoMode) {
             rightButton = 0;
@@ -40,7 +39,7 @@ public partial class Playercontrol : MonoBehaviour {
       if (fakeTouchCount != 0) {count = fakeTouchCount; } else {count = Input.touchCount; }
       Transform inputHitTransform = null;
  
-      if (indoors == myPlaying && paused != true) {
+      if (indoors == true && paused != true) {
 
         houseTimer += Time.deltaTime;
 
@@ -280,7 +279,7 @@ public partial class Playercontrol : MonoBehaviour {
             }
           }
            
-		    else if (paused == myPlaying) {
+		    else if (paused == true) {
 		      for ( var i = 0; i < count ; i ++) {
             if (Application.platform != RuntimePlatform.OSXEditor)  {
               var myTouch = Input.GetTouch(i);
@@ -340,7 +339,7 @@ public partial class Playercontrol : MonoBehaviour {
 		  }
     
           
-    if (autoPilot == myPlaying) {
+    if (autoPilot == true) {
       autoPilotScript();
       }
       
@@ -481,8 +480,6 @@ public partial class Playercontrol : MonoBehaviour {
   }
   
     public virtual IEnumerator leakyCode () {
-    var runSound = true;
-
 		    if (meleeing != true) {
             //Running functions.
             if (rightButton == 1 && leftButton == 0) {
@@ -548,12 +545,12 @@ public partial class Playercontrol : MonoBehaviour {
                   swingSound.pitch = Random.Range(0.87f, 1.17f);
                   swingSound.Play();
                 
-                  foreach (GameObject zzz in zombieList) {
-                      if (zzz) {
+                  foreach (GameObject zombie in zombieList) {
+                      if (zombie) {
                             //the math was kind of guesswork, but you know what, it feels pretty accurate. 
-                            var rangeCheck = myTransform.position.x - zzz.transform.position.x;
+                            var rangeCheck = myTransform.position.x - zombie.transform.position.x;
                             if (rangeCheck * myTransform.localScale.x > -0.4f && rangeCheck * myTransform.localScale.x < 1.6f) {
-                                var theZombieScript = (ZombieScript)zzz.GetComponent("ZombieScript");
+                                var theZombieScript = (ZombieScript)zombie.GetComponent("ZombieScript");
                                 theZombieScript.dealDamage((meleeTier * 3) - 2 + bonusMeleeDamage, 10 + meleeTier);
                                 }
                             }
@@ -583,7 +580,7 @@ public partial class Playercontrol : MonoBehaviour {
                 spawnZombies();
                 spawnZombies2();
                 }
-            else if (exitSequence == 2 || demoMode == runSound) {
+            else if (exitSequence == 2 || demoMode == true) {
                 endlessSidewalk();
                 }
       
