@@ -34,17 +34,15 @@ public partial class Playercontrol : MonoBehaviour
                 generateStore();
                 levelClearTextRenderer.enabled = false;
                 deleteAllZombies();
-                GameObject[] gameObjectArray = GameObject.FindGameObjectsWithTag("Debris");
-                int num = 0;
-                GameObject[] gameObjectArray2 = gameObjectArray;
-                int length = gameObjectArray2.Length;
-                while (num < length)
+                GameObject[] debris = GameObject.FindGameObjectsWithTag("Debris");
+                int i = 0;
+                int length = debris.Length;
+                while (i < length)
                 {
-                    Vector3 vector3 = gameObjectArray2[num].transform.localPosition;
-                    int num1 = -10;
-                    vector3.y = num1;
-                    gameObjectArray2[num].transform.localPosition = vector3;
-                    num++;
+                    Vector3 debrisPosition = debris[i].transform.localPosition;
+                    debrisPosition.y = -10;
+                    debris[i].transform.localPosition = debrisPosition;
+                    i++;
                 }
             }
         }
@@ -61,32 +59,29 @@ public partial class Playercontrol : MonoBehaviour
             else if (myTransform.position.x <= levelEnd.position.x - 2)
             {
                 save();
-                Vector3 vector31 = myTransform.localPosition;
-                vector31.x = 6.09f;
-                myTransform.localPosition = vector31;
-                Vector3 vector33 = cameraTransform.localPosition;
-                int num1 = 0;
-                vector33.x = num1;
-                cameraTransform.localPosition = vector33;
+                Vector3 playerPosition = myTransform.localPosition;
+                playerPosition.x = 6.09f;
+                myTransform.localPosition = playerPosition;
+                Vector3 cameraPosition = cameraTransform.localPosition;
+                cameraPosition.x = 0;
+                cameraTransform.localPosition = cameraPosition;
                 if (AIScript.enabled)
                 {
-                    Vector3 vector35 = AITransform.position;
-                    int num2 = 8;
-                    vector35.x = num2;
-                    AITransform.position = vector35;
+                    Vector3 aiPosition = AITransform.position;
+                    aiPosition.x = 8;
+                    AITransform.position = aiPosition;
                 }
-                GameObject[] gameObjectArray = GameObject.FindGameObjectsWithTag("House");
-                int num3 = 0;
-                int length = gameObjectArray.Length;
-                while (num3 < length)
+                GameObject[] houses = GameObject.FindGameObjectsWithTag("House");
+                int i = 0;
+                int length = houses.Length;
+                while (i < length)
                 {
-                    Object.Destroy(gameObjectArray[num3]);
-                    num3++;
+                    Object.Destroy(houses[i]);
+                    i++;
                 }
-                Vector3 vector37 = store.localPosition;
-                int num4 = -10;
-                vector37.y = num4;
-                store.localPosition = vector37;
+                Vector3 storePosition = store.localPosition;
+                storePosition.y = -10;
+                store.localPosition = storePosition;
                 StartCoroutine_Auto(levelAnnounce());
                 generateLevel();
                 exitSequence = 0;
@@ -135,16 +130,16 @@ public partial class Playercontrol : MonoBehaviour
         levelTextRenderer.enabled = false;
     }
 
-    public virtual IEnumerator destroyAfterTimer(GameObject go, float tempTimer)
+    public virtual IEnumerator destroyAfterTimer(GameObject go, float delay)
     {
-        yield return new WaitForSeconds(tempTimer);
+        yield return new WaitForSeconds(delay);
         Object.Destroy(go);
     }
 
     public virtual void takeDamage(int howMuchDamage)
     {
         int i = 0;
-        Transform instance = null;
+        Transform blood = null;
         float scale = 0;
         if (!godMode)
             health -= Mathf.RoundToInt(howMuchDamage * damageIntake);
@@ -166,19 +161,18 @@ public partial class Playercontrol : MonoBehaviour
             myAnimation.Play("ping" + animset);
             for (i = 1; i < 3; i++)
             {
-                instance = shellCasingDepot.Find("blood" + whichBlood);
-                instance.position = myTransform.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f),
+                blood = shellCasingDepot.Find("blood" + whichBlood);
+                blood.position = myTransform.position + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f),
                     UnityEngine.Random.Range(0.3f, 1f), 0);
-                float num = UnityEngine.Random.Range(0f, 360f);
-                Vector3 vector = instance.localEulerAngles;
-                vector.z = num;
-                instance.localEulerAngles = vector;
+                Vector3 bloodAngles = blood.localEulerAngles;
+                bloodAngles.z = UnityEngine.Random.Range(0f, 360f);
+                blood.localEulerAngles = bloodAngles;
                 scale = UnityEngine.Random.Range(0.6f, 1.7f);
-                instance.localScale = new Vector3(scale, scale, scale);
+                blood.localScale = new Vector3(scale, scale, scale);
                 whichBlood++;
                 if (whichBlood > 15)
                     whichBlood = 1;
-                shells.Push(instance);
+                shells.Push(blood);
                 shellsX.Push(UnityEngine.Random.Range(-4.2f, 4.2f));
                 shellsY.Push(UnityEngine.Random.Range(6.1f, 12.2f));
                 shellsSpin.Push(777);
@@ -246,31 +240,28 @@ public partial class Playercontrol : MonoBehaviour
         myTransform.position = new Vector3(6.093491f, 0, 0);
         cameraTransform.position = new Vector3(0f, 0.8321476f, 24.37534f);
         deleteAllZombies();
-        GameObject[] gameObjectArray = GameObject.FindGameObjectsWithTag("Debris");
-        int num = 0;
-        GameObject[] gameObjectArray1 = gameObjectArray;
-        int length = gameObjectArray1.Length;
-        while (num < length)
+        GameObject[] debris = GameObject.FindGameObjectsWithTag("Debris");
+        int i = 0;
+        int length = debris.Length;
+        while (i < length)
         {
-            Vector3 vector3 = gameObjectArray1[num].transform.localPosition;
-            int num1 = -10;
-            vector3.y = num1;
-            gameObjectArray1[num].transform.localPosition = vector3;
-            num++;
+            Vector3 debrisPosition = debris[i].transform.localPosition;
+            debrisPosition.y = -10;
+            debris[i].transform.localPosition = debrisPosition;
+            i++;
         }
-        GameObject[] gameObjectArray4 = GameObject.FindGameObjectsWithTag("House");
-        int num5 = 0;
-        GameObject[] gameObjectArray5 = gameObjectArray4;
-        int length5 = gameObjectArray5.Length;
-        while (num5 < length5)
+        GameObject[] houses = GameObject.FindGameObjectsWithTag("House");
+        int j = 0;
+        int houseCount = houses.Length;
+        while (j < houseCount)
         {
-            Object.Destroy(gameObjectArray5[num5]);
-            num5++;
+            Object.Destroy(houses[j]);
+            j++;
         }
         AIScript.enabled = false;
-        Vector3 vector36 = AITransform.position;
-        vector36.y = -10;
-        AITransform.position = vector36;
+        Vector3 aiPosition = AITransform.position;
+        aiPosition.y = -10;
+        AITransform.position = aiPosition;
         menuCamera.active = true;
         cameraTransform.gameObject.active = false;
         myListener.enabled = false;
@@ -293,26 +284,23 @@ public partial class Playercontrol : MonoBehaviour
         myTransform.position = new Vector3(6.093491f, 0, 0);
         cameraTransform.position = new Vector3(0f, 0.8321476f, 24.37534f);
         deleteAllZombies();
-        GameObject[] gameObjectArray = GameObject.FindGameObjectsWithTag("Debris");
-        int num = 0;
-        GameObject[] gameObjectArray1 = gameObjectArray;
-        int length = gameObjectArray1.Length;
-        while (num < length)
+        GameObject[] debris = GameObject.FindGameObjectsWithTag("Debris");
+        int i = 0;
+        int length = debris.Length;
+        while (i < length)
         {
-            Vector3 vector3 = gameObjectArray1[num].transform.localPosition;
-            int num1 = -10;
-            vector3.y = num1;
-            gameObjectArray1[num].transform.localPosition = vector3;
-            num++;
+            Vector3 debrisPosition = debris[i].transform.localPosition;
+            debrisPosition.y = -10;
+            debris[i].transform.localPosition = debrisPosition;
+            i++;
         }
-        GameObject[] gameObjectArray4 = GameObject.FindGameObjectsWithTag("House");
-        int num5 = 0;
-        GameObject[] gameObjectArray5 = gameObjectArray4;
-        int length5 = gameObjectArray5.Length;
-        while (num5 < length5)
+        GameObject[] houses = GameObject.FindGameObjectsWithTag("House");
+        int j = 0;
+        int houseCount = houses.Length;
+        while (j < houseCount)
         {
-            Object.Destroy(gameObjectArray5[num5]);
-            num5++;
+            Object.Destroy(houses[j]);
+            j++;
         }
         Fadein component = (Fadein) fader.GetComponent(typeof(Fadein));
         component.fadeType = "in";
@@ -326,21 +314,21 @@ public partial class Playercontrol : MonoBehaviour
 
     public virtual void advanceNextZombie()
     {
-        int num = 0;
+        int i = 0;
         nextZombie++;
         if (nextZombie == 20)
             nextZombie = 0;
         if (zombieScripts[nextZombie].enabled == true)
         {
-            num = 0;
-            while (num <= 19)
+            i = 0;
+            while (i <= 19)
             {
-                if (!zombieScripts[num].enabled)
+                if (!zombieScripts[i].enabled)
                 {
-                    nextZombie = num;
-                    num = 20;
+                    nextZombie = i;
+                    i = 20;
                 }
-                num++;
+                i++;
             }
         }
     }
@@ -363,15 +351,14 @@ public partial class Playercontrol : MonoBehaviour
             {
                 zombieScripts[nextZombie].enabled = true;
                 zombiePen[nextZombie].position = myTransform.position + new Vector3(-4.5f, -0.015f, 0.17f);
-                int num = -1;
-                Vector3 vector3 = zombiePen[nextZombie].localScale;
-                vector3.x = num;
-                zombiePen[nextZombie].localScale = vector3;
+                Vector3 zombieScale = zombiePen[nextZombie].localScale;
+                zombieScale.x = -1;
+                zombiePen[nextZombie].localScale = zombieScale;
                 zombieScripts[nextZombie].underground = false;
                 zombieAnims[nextZombie].Play("walk");
                 zombieObjects[nextZombie].tag = "Zombie";
                 assignZombieValues(nextZombie);
-                float num2 =
+                spawnCooldown =
                     Mathf.Clamp(
                         Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                             maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) +
@@ -379,7 +366,6 @@ public partial class Playercontrol : MonoBehaviour
                             -Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                                 maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) * spawnRateRandomRange, 0f),
                         minSpawnDelay, maxSpawnDelay);
-                spawnCooldown = num2;
                 if (driving)
                     spawnCooldown = UnityEngine.Random.Range(0.22f, 0.5f);
             }
@@ -400,10 +386,9 @@ public partial class Playercontrol : MonoBehaviour
                     zombiePen[nextZombie].position = myTransform.position +
                                                      new Vector3(
                                                          UnityEngine.Random.Range(5.2f, 7.2f) * -1, -0.015f, 0.17f);
-                int num = -1;
-                Vector3 vector3 = zombiePen[nextZombie].localScale;
-                vector3.x = num;
-                zombiePen[nextZombie].localScale = vector3;
+                Vector3 zombieScale = zombiePen[nextZombie].localScale;
+                zombieScale.x = -1;
+                zombiePen[nextZombie].localScale = zombieScale;
                 zombieAnims[nextZombie]["emerge"].normalizedTime = 0;
                 zombieAnims[nextZombie].Play("walk");
                 zombieAnims[nextZombie].Play("emerge");
@@ -419,7 +404,7 @@ public partial class Playercontrol : MonoBehaviour
                 emergeSound.pitch = UnityEngine.Random.Range(0.9f, 1.2f);
                 emergeSound.Play();
                 assignZombieValues(nextZombie);
-                float num2 =
+                spawnCooldown =
                     Mathf.Clamp(
                         Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                             maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) +
@@ -427,7 +412,6 @@ public partial class Playercontrol : MonoBehaviour
                             -Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                                 maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) * spawnRateRandomRange, 0f),
                         minSpawnDelay, maxSpawnDelay);
-                spawnCooldown = num2;
                 if (driving)
                     spawnCooldown = UnityEngine.Random.Range(0.22f, 0.5f);
             }
@@ -503,15 +487,14 @@ public partial class Playercontrol : MonoBehaviour
             {
                 zombieScripts[nextZombie].enabled = true;
                 zombiePen[nextZombie].position = myTransform.position + new Vector3(4.5f, -0.015f, 0.17f);
-                int num2 = 1;
-                Vector3 vector32 = zombiePen[nextZombie].localScale;
-                vector32.x = num2;
-                zombiePen[nextZombie].localScale = vector32;
+                Vector3 zombieScale = zombiePen[nextZombie].localScale;
+                zombieScale.x = 1;
+                zombiePen[nextZombie].localScale = zombieScale;
                 zombieScripts[nextZombie].underground = false;
                 zombieAnims[nextZombie].Play("walk");
                 zombieObjects[nextZombie].tag = "Zombie";
                 assignZombieValues(nextZombie);
-                float num4 =
+                spawnCooldown2 =
                     Mathf.Clamp(
                         (Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                              maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) +
@@ -519,7 +502,6 @@ public partial class Playercontrol : MonoBehaviour
                              -Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                                  maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) * spawnRateRandomRange, 0f)) *
                         rightLeftBias, minSpawnDelay, maxSpawnDelay);
-                spawnCooldown2 = num4;
             }
             advanceNextZombie();
             updateZombieList();
@@ -533,10 +515,9 @@ public partial class Playercontrol : MonoBehaviour
                                                  new Vector3(
                                                      UnityEngine.Random.Range(minimumUndergroundDistance, 3.5f) * 1,
                                                      -0.015f, 0.17f);
-                int num = 1;
-                Vector3 vector3 = zombiePen[nextZombie].localScale;
-                vector3.x = num;
-                zombiePen[nextZombie].localScale = vector3;
+                Vector3 zombieScale = zombiePen[nextZombie].localScale;
+                zombieScale.x = 1;
+                zombiePen[nextZombie].localScale = zombieScale;
                 zombieAnims[nextZombie]["emerge"].normalizedTime = 0;
                 zombieAnims[nextZombie].Play("walk");
                 zombieAnims[nextZombie].Play("emerge");
@@ -552,7 +533,7 @@ public partial class Playercontrol : MonoBehaviour
                 emergeSound.pitch = UnityEngine.Random.Range(0.9f, 1.2f);
                 emergeSound.Play();
                 assignZombieValues(nextZombie);
-                float num2 =
+                spawnCooldown2 =
                     Mathf.Clamp(
                         (Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                              maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) +
@@ -560,7 +541,6 @@ public partial class Playercontrol : MonoBehaviour
                              -Mathf.Clamp(maxSpawnDelay - level * spawnRateIncreasePerLevel, minSpawnDelay,
                                  maxSpawnDelay + maxSpawnDelay * spawnRateRandomRange) * spawnRateRandomRange, 0f)) *
                         rightLeftBias, minSpawnDelay, maxSpawnDelay);
-                spawnCooldown2 = num2;
             }
             advanceNextZombie();
             updateZombieList();
@@ -570,9 +550,8 @@ public partial class Playercontrol : MonoBehaviour
     public virtual IEnumerator hideDirt(int theDirt)
     {
         yield return new WaitForSeconds(3f);
-        int num = -10;
-        Vector3 vector3 = dirtList[theDirt].localPosition;
-        vector3.y = num;
-        dirtList[theDirt].localPosition = vector3;
+        Vector3 dirtPosition = dirtList[theDirt].localPosition;
+        dirtPosition.y = -10;
+        dirtList[theDirt].localPosition = dirtPosition;
     }
 }
