@@ -5,79 +5,75 @@ public partial class Playercontrol : MonoBehaviour
 
 //  --------------------------------------------
     public virtual void chainsawDeath(Vector3 whatPosition, float whatDirection) {
-    Transform whichShell;
+    Transform gorePiece;
 
     //Brains
-    whichShell = shellCasingDepot.Find("brains" + whichBrain);
-    whichShell.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
-    float whichShellRX = Random.Range(0f, 360f);
-    Vector3 whichShellAngles = whichShell.localEulerAngles;
-    whichShellAngles.z = whichShellRX;
-    whichShell.localEulerAngles = whichShellAngles;
-    float whichShellSX = Random.Range(1.3f, 1.4f);
-    whichShell.localScale = new Vector3(whichShellSX, whichShellSX, whichShellSX);
+    gorePiece = shellCasingDepot.Find("brains" + whichBrain);
+    gorePiece.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
+    Vector3 pieceAngles = gorePiece.localEulerAngles;
+    pieceAngles.z = Random.Range(0f, 360f);
+    gorePiece.localEulerAngles = pieceAngles;
+    float pieceScale = Random.Range(1.3f, 1.4f);
+    gorePiece.localScale = new Vector3(pieceScale, pieceScale, pieceScale);
     whichBrain += 1;
     if (whichBrain > 5) {
     whichBrain = 1;
     }
-    shells.Push(whichShell); //add it to the list
+    shells.Push(gorePiece); //add it to the list
     shellsX.Push(Random.Range(-2.2f, 2.2f) + whatDirection);
     shellsY.Push(Random.Range(1.1f, 8.2f));
     shellsSpin.Push(Random.Range(-3.2f, 3.3f));
     shellsMaterial.Push(2);
 
     //Eyeballs
-    whichShell = shellCasingDepot.Find("eyeball" + whichEyeball);
-    whichShell.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
-    whichShellRX = Random.Range(0f, 360f);
-    whichShellAngles = whichShell.localEulerAngles;
-    whichShellAngles.z = whichShellRX;
-    whichShell.localEulerAngles = whichShellAngles;
-    whichShellSX = Random.Range(1.7f, 1.7f);
-    whichShell.localScale = new Vector3(whichShellSX, whichShellSX, whichShellSX);
+    gorePiece = shellCasingDepot.Find("eyeball" + whichEyeball);
+    gorePiece.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
+    pieceAngles = gorePiece.localEulerAngles;
+    pieceAngles.z = Random.Range(0f, 360f);
+    gorePiece.localEulerAngles = pieceAngles;
+    pieceScale = Random.Range(1.7f, 1.7f);
+    gorePiece.localScale = new Vector3(pieceScale, pieceScale, pieceScale);
     whichEyeball += 1;
     if (whichEyeball > 5) {
     whichEyeball = 1;
     }
-    shells.Push(whichShell); //add it to the list
+    shells.Push(gorePiece); //add it to the list
     shellsX.Push(Random.Range(-4.2f, 4.2f) + whatDirection);
     shellsY.Push(Random.Range(1.1f, 8.2f));
     shellsSpin.Push(Random.Range(-3.2f, -1.3f));
     shellsMaterial.Push(2);
 
     //Spleens
-    whichShell = shellCasingDepot.Find("spleen" + whichSpleen);
-    whichShell.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
-    float whichSpleenRX = Random.Range(0f, 360f);
-    Vector3 whichSpleenAngles = whichShell.localEulerAngles;
-    whichSpleenAngles.z = whichSpleenRX;
-    whichShell.localEulerAngles = whichSpleenAngles;
+    gorePiece = shellCasingDepot.Find("spleen" + whichSpleen);
+    gorePiece.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
+    Vector3 whichSpleenAngles = gorePiece.localEulerAngles;
+    whichSpleenAngles.z = Random.Range(0f, 360f);
+    gorePiece.localEulerAngles = whichSpleenAngles;
     float whichSpleenSX = Random.Range(1.1f, 1.5f);
-    whichShell.localScale = new Vector3(whichSpleenSX, whichSpleenSX, whichSpleenSX);
+    gorePiece.localScale = new Vector3(whichSpleenSX, whichSpleenSX, whichSpleenSX);
     whichSpleen += 1;
     if (whichSpleen > 5) {
     whichSpleen = 1;
     }
-    shells.Push(whichShell); //add it to the list
+    shells.Push(gorePiece); //add it to the list
     shellsX.Push(Random.Range(0.2f, 3.2f) + whatDirection);
     shellsY.Push(Random.Range(1.1f, 8.2f));
     shellsSpin.Push(Random.Range(-1.2f, -1.3f));
     shellsMaterial.Push(5);
 
     //Spleens2
-    whichShell = shellCasingDepot.Find("spleen" + whichSpleen);
-    whichShell.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
-    float whichSpleen2RX = Random.Range(0f, 360f);
-    Vector3 whichSpleen2Angles = whichShell.localEulerAngles;
-    whichSpleen2Angles.z = whichSpleen2RX;
-    whichShell.localEulerAngles = whichSpleen2Angles;
+    gorePiece = shellCasingDepot.Find("spleen" + whichSpleen);
+    gorePiece.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
+    Vector3 whichSpleen2Angles = gorePiece.localEulerAngles;
+    whichSpleen2Angles.z = Random.Range(0f, 360f);
+    gorePiece.localEulerAngles = whichSpleen2Angles;
     float whichSpleen2SX = Random.Range(1.1f, 1.4f);
-    whichShell.localScale = new Vector3(whichSpleen2SX, whichSpleen2SX, whichSpleen2SX);
+    gorePiece.localScale = new Vector3(whichSpleen2SX, whichSpleen2SX, whichSpleen2SX);
     whichSpleen += 1;
     if (whichSpleen > 5) {
     whichSpleen = 1;
     }
-    shells.Push(whichShell); //add it to the list
+    shells.Push(gorePiece); //add it to the list
     shellsX.Push(Random.Range(-3.2f, -0.2f) + whatDirection);
     shellsY.Push(Random.Range(1.1f, 8.2f));
     shellsSpin.Push(Random.Range(-1.2f, -1.3f));
@@ -85,19 +81,18 @@ public partial class Playercontrol : MonoBehaviour
 
     //Blood
     for (int ii = 1; ii < 4; ii++) {
-    whichShell = shellCasingDepot.Find("blood" + whichBlood);
-    whichShell.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
-    float whichBloodRX = Random.Range(0f, 360f);
-    Vector3 whichBloodAngles = whichShell.localEulerAngles;
-    whichBloodAngles.z = whichBloodRX;
-    whichShell.localEulerAngles = whichBloodAngles;
+    gorePiece = shellCasingDepot.Find("blood" + whichBlood);
+    gorePiece.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
+    Vector3 whichBloodAngles = gorePiece.localEulerAngles;
+    whichBloodAngles.z = Random.Range(0f, 360f);
+    gorePiece.localEulerAngles = whichBloodAngles;
     float whichBloodSX = Random.Range(0.8f, 1.9f) ;
-    whichShell.localScale = new Vector3(whichBloodSX, whichBloodSX, whichBloodSX);
+    gorePiece.localScale = new Vector3(whichBloodSX, whichBloodSX, whichBloodSX);
     whichBlood += 1;
     if (whichBlood > 15) {
     whichBlood = 1;
     }
-    shells.Push(whichShell); //add it to the list
+    shells.Push(gorePiece); //add it to the list
     shellsX.Push(Random.Range(-4.2f, 4.2f) + whatDirection);
     shellsY.Push(Random.Range(1.1f, 8.2f));
     shellsSpin.Push(777);
@@ -106,19 +101,18 @@ public partial class Playercontrol : MonoBehaviour
 
     //Organ
     for (int jj = 1; jj < 3; jj++) {
-    whichShell = shellCasingDepot.Find("organ" + whichOrgan);
-    whichShell.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
-    float whichOrganRX = Random.Range(0f, 360f);
-    Vector3 whichOrganAngles = whichShell.localEulerAngles;
-    whichOrganAngles.z = whichOrganRX;
-    whichShell.localEulerAngles = whichOrganAngles;
+    gorePiece = shellCasingDepot.Find("organ" + whichOrgan);
+    gorePiece.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
+    Vector3 whichOrganAngles = gorePiece.localEulerAngles;
+    whichOrganAngles.z = Random.Range(0f, 360f);
+    gorePiece.localEulerAngles = whichOrganAngles;
     float whichOrganSX = Random.Range(1.4f, 1.9f) ;
-    whichShell.localScale = new Vector3(whichOrganSX, whichOrganSX, whichOrganSX);
+    gorePiece.localScale = new Vector3(whichOrganSX, whichOrganSX, whichOrganSX);
     whichOrgan += 1;
     if (whichOrgan > 5) {
     whichOrgan = 1;
     }
-    shells.Push(whichShell); //add it to the list
+    shells.Push(gorePiece); //add it to the list
     shellsX.Push(Random.Range(-4.2f, 4.2f) + whatDirection);
     shellsY.Push(Random.Range(1.1f, 8.2f));
     shellsSpin.Push(Random.Range(-3.2f, -1.3f));
@@ -127,19 +121,18 @@ public partial class Playercontrol : MonoBehaviour
 
     //Limb
     for (int kk = 1; kk < 2; kk++) {
-    whichShell = shellCasingDepot.Find("limb" + whichLimb);
-    whichShell.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
-    float whichLimbRX = Random.Range(0f, 360f);
-    Vector3 whichLimbAngles = whichShell.localEulerAngles;
-    whichLimbAngles.z = whichLimbRX;
-    whichShell.localEulerAngles = whichLimbAngles;
+    gorePiece = shellCasingDepot.Find("limb" + whichLimb);
+    gorePiece.position = whatPosition + new Vector3(Random.Range(-0.2f, 0.2f), Random.Range(-0.4f, 0.4f), 0);
+    Vector3 whichLimbAngles = gorePiece.localEulerAngles;
+    whichLimbAngles.z = Random.Range(0f, 360f);
+    gorePiece.localEulerAngles = whichLimbAngles;
     float whichLimbSX = Random.Range(1f, 1.3f) ;
-    whichShell.localScale = new Vector3(whichLimbSX, whichLimbSX, whichLimbSX);
+    gorePiece.localScale = new Vector3(whichLimbSX, whichLimbSX, whichLimbSX);
     whichLimb += 1;
     if (whichLimb > 5) {
     whichLimb = 1;
     }
-    shells.Push(whichShell); //add it to the list
+    shells.Push(gorePiece); //add it to the list
     shellsX.Push(Random.Range(-4.2f, 4.2f) + whatDirection);
     shellsY.Push(Random.Range(1.1f, 8.2f));
     shellsSpin.Push(Random.Range(-3.2f, -1.3f));
@@ -149,17 +142,12 @@ public partial class Playercontrol : MonoBehaviour
 
     public virtual void healthBar() {
     if (!(health == lastDisplayedHealth)) {
-    float percentage = health;
-    float maxHealthPercentage = maxHealth;
-    float percentage2 = percentage / maxHealthPercentage;
+    float healthFraction = (float)health / maxHealth;
     Vector3 healthBar1Scale = healthBar1.localScale;
-    healthBar1Scale.x = percentage2;
+    healthBar1Scale.x = healthFraction;
     healthBar1.localScale = healthBar1Scale;
-    percentage = health;
-    maxHealthPercentage = maxHealth;
-    percentage2 = percentage / maxHealthPercentage;
     Vector3 healthBar2Scale = healthBar2.localScale;
-    healthBar2Scale.x = percentage2;
+    healthBar2Scale.x = healthFraction;
     healthBar2.localScale = healthBar2Scale;
     lastDisplayedHealth = health;
     healthBarFlash = 0.6f;
@@ -212,7 +200,6 @@ public partial class Playercontrol : MonoBehaviour
     }
 
     public virtual void ammoDisplay() {  
-    bool noChangeNeeded = true;
     if (weapon == 1) {
     currentWeaponAmmo = pistolAmmo;
     }
@@ -261,7 +248,7 @@ public partial class Playercontrol : MonoBehaviour
     oversizedGunIcon.position = UI.Find(weapon + "1").position + new Vector3(0, 0, 0.1f);
     oversizedGunIcon.localScale = new Vector3(1.3f, 1.3f, 1.3f);
     }
-    else if (currentWeaponAmmo > 0 && weaponGreyOut == noChangeNeeded) {            
+    else if (currentWeaponAmmo > 0 && weaponGreyOut == true) {            
     weaponGreyOut = false;
     Vector3 greyIconPosition = UI.Find(weapon + "2").localPosition;
     greyIconPosition.x = 9;
