@@ -4,7 +4,7 @@ public partial class Playercontrol : MonoBehaviour
 {
 	public virtual void  generateLevel (){
 		int randomInt = 0;
-		string cashType = "cash";
+		string rewardType = "cash";
 		int cashValue = 50;
 		HouseScript houseScript = null;
 		
@@ -32,7 +32,7 @@ public partial class Playercontrol : MonoBehaviour
 			randomInt = Random.Range (1, 101);
 			if (randomInt < housesWithCash - level)
 			{
-				cashType = "cash";
+				rewardType = "cash";
 				
 				cashValue = Mathf.RoundToInt(((houseCashBaseline+(level*houseCashScaling))*bonusCash)*Random.Range(1-houseCashRandomRange, 1+houseCashRandomRange));
 				
@@ -42,7 +42,7 @@ public partial class Playercontrol : MonoBehaviour
 				randomInt = Random.Range (1, weaponsOwned+1);
 				if (randomInt == 1)
 				{
-					cashType = "pistolAmmo";
+					rewardType = "pistolAmmo";
 					
 					randomInt = Random.Range(1, 26);
 					if (randomInt < level && weaponsOwned > 1)
@@ -50,33 +50,33 @@ public partial class Playercontrol : MonoBehaviour
 						randomInt = Random.Range(1, weaponsOwned);
 						if (randomInt == 1)
 						{
-							cashType = "shottyAmmo";
+							rewardType = "shottyAmmo";
 						}else if (randomInt == 2)
 						{
-							cashType = "autoAmmo";
+							rewardType = "autoAmmo";
 						}else if (randomInt == 3 && weaponsOwned == 5)
 						{
-							cashType = "sustainedAmmo";
+							rewardType = "sustainedAmmo";
 						}else if (randomInt == 3)
 						{
-							cashType = "autoAmmo";
+							rewardType = "autoAmmo";
 						}else if (randomInt == 4 && weaponsOwned == 5)
 						{
-							cashType = "sustainedAmmo";
+							rewardType = "sustainedAmmo";
 						}
 					}
 				}else if (randomInt == 2)
 				{
-					cashType = "shottyAmmo";
+					rewardType = "shottyAmmo";
 				}else if (randomInt == 3)
 				{
-					cashType = "autoAmmo";
+					rewardType = "autoAmmo";
 				}else if (randomInt == 4)
 				{
-					cashType = "explosiveAmmo";
+					rewardType = "explosiveAmmo";
 				}else if (randomInt == 5)
 				{
-					cashType = "sustainedAmmo";
+					rewardType = "sustainedAmmo";
 				}
 				
 				//HOW MUCH AMMO?
@@ -84,13 +84,13 @@ public partial class Playercontrol : MonoBehaviour
 				randomInt = Random.Range (1, 101);
 				if (randomInt < Mathf.Clamp(((bonusAmmoChance+tier3AmmoChance)+(level*tier3AdjustmentPerLevel)), 0, tier3MaxChance+bonusAmmoChance))
 				{
-					cashType = cashType + "3";
+					rewardType = rewardType + "3";
 				}else if (randomInt < Mathf.Clamp(((bonusAmmoChance+tier2AmmoChance)+(level*tier2AdjustmentPerLevel)), 0, tier2MaxChance+bonusAmmoChance))
 				{
-					cashType = cashType + "2";
+					rewardType = rewardType + "2";
 				}else
 				{
-					cashType = cashType + "1";
+					rewardType = rewardType + "1";
 				}
 			}
 			
@@ -108,10 +108,10 @@ public partial class Playercontrol : MonoBehaviour
 			//HOUSESCRIPT
 			
 			houseScript = houseSpawn.gameObject.GetComponent(typeof(HouseScript)) as HouseScript;
-			houseScript.reward = cashType;
+			houseScript.reward = rewardType;
 			houseScript.cashValue = cashValue;
 			
-			///SURVIVORS
+			//SURVIVORS
 			
 			randomInt = Random.Range (1, 101);
 			if (randomInt <= 5 && level > 2)
@@ -133,18 +133,18 @@ public partial class Playercontrol : MonoBehaviour
 			randomInt = Random.Range(1, 5);
 			if (randomInt == 1)
 			{
-				houseSpawn = Instantiate (carPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), (0), 0.208958f), Quaternion.identity) as Transform;
+				houseSpawn = Instantiate (carPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), 0, 0.208958f), Quaternion.identity) as Transform;
 			}else if (randomInt == 2)
 			{
-				houseSpawn = Instantiate (plowPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), (0), 0.3101053f), Quaternion.identity) as Transform;
+				houseSpawn = Instantiate (plowPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), 0, 0.3101053f), Quaternion.identity) as Transform;
 			}else if (randomInt == 3)
 			{
-				houseSpawn = Instantiate (emsPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), (0), 0.2600000f), Quaternion.identity) as Transform;
+				houseSpawn = Instantiate (emsPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), 0, 0.2600000f), Quaternion.identity) as Transform;
 			}else if (randomInt == 4)
 			{
 				helicopter = true;
 				
-				houseSpawn = Instantiate (heliPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), (0), 0.2973014f), Quaternion.identity) as Transform;
+				houseSpawn = Instantiate (heliPrefab, new Vector3 (myTransform.position.x-Random.Range(5f, 15f), 0, 0.2973014f), Quaternion.identity) as Transform;
 			}
 			
 			masterHouseList[6] = houseSpawn;
@@ -590,17 +590,17 @@ public partial class Playercontrol : MonoBehaviour
 		save();
 	}
 	
-	public virtual void  generateExplosion (Vector3 temp, float tempDistance){
+	public virtual void  generateExplosion (Vector3 explosionScale, float offsetX){
 		explosionTimer = 0;
-		explosion.localScale = temp;
-		explosion.position = new Vector3(myTransform.position.x+tempDistance, explosion.position.y, explosion.position.z);
-		explosion.position = new Vector3(explosion.position.x, (0), explosion.position.z);
+		explosion.localScale = explosionScale;
+		explosion.position = new Vector3(myTransform.position.x+offsetX, explosion.position.y, explosion.position.z);
+		explosion.position = new Vector3(explosion.position.x, 0, explosion.position.z);
 		explosionRenderer.material.mainTexture = explosionTexture1;
 		Color explosionColor = explosionRenderer.material.color;
 		explosionColor.a = 1f;
 		explosionRenderer.material.color = explosionColor;
-		whiteFlash.position = new Vector3(myTransform.position.x+tempDistance, whiteFlash.position.y, whiteFlash.position.z);
-		whiteFlash.position = new Vector3(whiteFlash.position.x, (0), whiteFlash.position.z);
+		whiteFlash.position = new Vector3(myTransform.position.x+offsetX, whiteFlash.position.y, whiteFlash.position.z);
+		whiteFlash.position = new Vector3(whiteFlash.position.x, 0, whiteFlash.position.z);
 		Color whiteFlashColor = whiteFlashRenderer.material.color;
 		whiteFlashColor.a = 1f;
 		whiteFlashRenderer.material.color = whiteFlashColor;
