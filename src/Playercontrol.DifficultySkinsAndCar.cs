@@ -7,7 +7,6 @@ using UnityScript.Lang;
 public partial class Playercontrol : MonoBehaviour
 {
 	public virtual void interpretDifficulty(){
-		float a = 2.4f;
 		if(difficulty == 1){
 			minValue = 9; 
 			valueIncreasePerLevel = 3; 
@@ -26,7 +25,7 @@ public partial class Playercontrol : MonoBehaviour
 	    	houseCashBaseline = 55;
 	    	houseCashScaling = 4;
 	    	minAttack = 2;
-			minHealth = (int)a;
+			minHealth = 2;
 			healthIncreasePerLevel = 2.1f;
 		}
 		else if(difficulty == 2){
@@ -491,10 +490,10 @@ public partial class Playercontrol : MonoBehaviour
 		
 		//Only run over zombies if the car is moving
 		if(gas > 0){
-			foreach(GameObject x in zombieList){
-				if(x != null){
-					if(x.transform.position.x > vehicleFront.position.x && x.transform.position.x < vehicleBack.position.x){
-						hitZombieScript = (ZombieScript)x.GetComponent("ZombieScript");
+			foreach(GameObject zombie in zombieList){
+				if(zombie != null){
+					if(zombie.transform.position.x > vehicleFront.position.x && zombie.transform.position.x < vehicleBack.position.x){
+						hitZombieScript = (ZombieScript)zombie.GetComponent("ZombieScript");
 						hitZombieScript.dealDamage(10000, 2);
 					}
 				}
@@ -609,13 +608,9 @@ public partial class Playercontrol : MonoBehaviour
 			internal int zombieIndex;
 			internal GameObject[] zombies;
 			internal int zombieCount;
-			internal int rightFacing;
 			internal Vector3 rightScale;
-			internal int leftFacing;
 			internal Vector3 leftScale;
-			internal float levelStartX;
 			internal Vector3 clampedPosition;
-			internal float weaponOffsetX;
 			internal Vector2 weaponOffset;
 			internal Playercontrol owner;
 			
@@ -634,25 +629,22 @@ public partial class Playercontrol : MonoBehaviour
 						if (owner.rightButton == 1 && owner.leftButton == 0) {
 							owner.myTransform.Translate(-owner.runSpeed * owner.playerSpeedMod * Time.deltaTime, 0, 0);
 							if (owner.myTransform.localScale.x != 1) {
-								rightFacing = 1;
 								rightScale = owner.myTransform.localScale;
-								rightScale.x = rightFacing;
+								rightScale.x = 1;
 								owner.myTransform.localScale = rightScale;
 							}
 							owner.myAnimation.CrossFade("run" + owner.animset, 0.15f);
 						} else if (owner.leftButton == 1 && owner.rightButton == 0) {
 							owner.myTransform.Translate(owner.runSpeed * owner.playerSpeedMod * Time.deltaTime, 0, 0);
 							if (owner.myTransform.localScale.x != -1) {
-								leftFacing = -1;
 								leftScale = owner.myTransform.localScale;
-								leftScale.x = leftFacing;
+								leftScale.x = -1;
 								owner.myTransform.localScale = leftScale;
 							}
 							owner.myAnimation.CrossFade("run" + owner.animset, 0.15f);
 							if (owner.myTransform.position.x > owner.levelStart.position.x) {
-								levelStartX = owner.levelStart.position.x;
 								clampedPosition = owner.myTransform.position;
-								clampedPosition.x = levelStartX;
+								clampedPosition.x = owner.levelStart.position.x;
 								owner.myTransform.position = clampedPosition;
 							}
 						} else {
@@ -684,15 +676,14 @@ public partial class Playercontrol : MonoBehaviour
 						owner.myAnimation.Play("melee");
 						owner.meleeWeaponRenderer.enabled = true;
 						if (owner.playerSkin == 5) {
-							owner.meleeWeaponRenderer.material.mainTexture = (Texture)owner.meleeWeapons2;
+							owner.meleeWeaponRenderer.material.mainTexture = owner.meleeWeapons2;
 						} else {
-							owner.meleeWeaponRenderer.material.mainTexture = (Texture)owner.meleeWeapons1;
+							owner.meleeWeaponRenderer.material.mainTexture = owner.meleeWeapons1;
 						}
-						weaponOffsetX = owner.meleeTier * .3333f - .3333f;
 						weaponOffset = owner.meleeWeaponRenderer.material.mainTextureOffset;
-						weaponOffset.x = weaponOffsetX;
+						weaponOffset.x = owner.meleeTier * .3333f - .3333f;
 						owner.meleeWeaponRenderer.material.mainTextureOffset = weaponOffset;
-						owner.myRenderer.material.mainTexture = (Texture)owner.playerMeleeTexture;
+						owner.myRenderer.material.mainTexture = owner.playerMeleeTexture;
 						return Yield(2, new WaitForSeconds(owner.meleeStrikeDelay));
 					}
 				}
