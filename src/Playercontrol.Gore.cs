@@ -5,7 +5,7 @@
  * motion. The queue is five parallel collections (shells, shellsX, shellsY, shellsSpin,
  * shellsMaterial), and each gets exactly one Push per piece in the same order, so the nth entries
  * of all five describe the same piece. Per-kind counters pick the next pooled object and wrap
- * around; they persist across calls, so all four methods share one rotation through each pool.
+ * around; they persist across calls, so these four methods and chainsawDeath share one rotation through each pool.
  */
 using UnityEngine;
 
@@ -315,10 +315,10 @@ public partial class Playercontrol : MonoBehaviour
 			shellsMaterial.Push (4);
 		}
 		
-		int blahy = 0;
-		// blahy takes 1, 2 and 3, so three organs are launched. Each pass advances whichOrgan, so
+		int loopPiece = 0;
+		// loopPiece takes 1, 2 and 3, so three organs are launched. Each pass advances whichOrgan, so
 		// a start at 4 uses organ4, organ5 and then organ1.
-		for (blahy = 1; blahy < 4; blahy++) {	
+		for (loopPiece = 1; loopPiece < 4; loopPiece++) {	
 		
 			shellClone = shellCasingDepot.Find ("organ" + whichOrgan);
 			//this is more random range description than anything else.|| 
@@ -340,9 +340,9 @@ public partial class Playercontrol : MonoBehaviour
 		}
 		
 		// Starts at 1 with a bound of 2, so the body runs once and launches a single limb.
-		for (blahy = 1; blahy < 2; blahy++) {	
+		for (loopPiece = 1; loopPiece < 2; loopPiece++) {	
 		
-			// The depot must hold limb1 to limb5; only this method draws from the limb pool.
+			// The depot must hold limb1 to limb5; this method and chainsawDeath draw from the limb pool.
 			shellClone = shellCasingDepot.Find ("limb" + whichLimb);
 			//this is more random range description than anything else.|| 
 			shellClone.position = whatPosition + new Vector3 (Random.Range (-0.1f, 0.1f), Random.Range (-0.1f, 0.1f), 0);
@@ -453,9 +453,9 @@ public partial class Playercontrol : MonoBehaviour
 			shellsMaterial.Push (4);
 		}
 		
-		int blahy = 0;
+		int loopPiece = 0;
 		// A single pass launches one organ.
-		for (blahy = 1; blahy < 2; blahy++) {	
+		for (loopPiece = 1; loopPiece < 2; loopPiece++) {	
 		
 			shellClone = shellCasingDepot.Find ("organ" + whichOrgan);
 			//this is more random range description than anything else.|| 
