@@ -148,7 +148,6 @@ public class TitleScreenManager : MonoBehaviour
 			} else {
 				ray = camera.ScreenPointToRay (Input.mousePosition);
 			}
-			hit = default(RaycastHit);
 			Time.timeScale = 1;
 			
 			if (Physics.Raycast (ray, out hit, 100)) {
@@ -220,7 +219,6 @@ public class TitleScreenManager : MonoBehaviour
 			} else {
 				ray = camera.ScreenPointToRay (Input.mousePosition);
 			}
-			hit = default(RaycastHit);
 			
 			if (Physics.Raycast (ray, out hit, 100)) {
 				if (hit.transform.gameObject.tag == "Difficulty") {
@@ -342,7 +340,6 @@ public class TitleScreenManager : MonoBehaviour
 			} else {
 				ray = camera.ScreenPointToRay (Input.mousePosition);
 			}
-			hit = default(RaycastHit);
 			
 			if (Physics.Raycast (ray, out hit, 100)) {
 				if (hit.transform.gameObject.tag == "0") {
@@ -484,7 +481,6 @@ public class TitleScreenManager : MonoBehaviour
 			} else {
 				ray = camera.ScreenPointToRay (Input.mousePosition);
 			}
-			hit = default(RaycastHit);
 			
 			if (Physics.Raycast (ray, out hit, 100)) {
 				if (hit.transform.gameObject.tag == "0") {
@@ -533,7 +529,6 @@ public class TitleScreenManager : MonoBehaviour
 				} else {
 					ray = camera.ScreenPointToRay (Input.mousePosition);
 				}
-				hit = default(RaycastHit);
 				
 				if (Physics.Raycast (ray, out hit, 100)) {
 					if (hit.transform.gameObject.tag == "Back") {
@@ -582,16 +577,15 @@ public class TitleScreenManager : MonoBehaviour
 		}
 	}
 
-	public IEnumerator startGame (float temp)
+	public IEnumerator startGame (float delay)
 	{
 		characterSelectFade.enabled = false;
 		GObutton.position = new Vector3 (GObutton.position.x, 45.6255f, GObutton.position.z);
 		CSBar.position = new Vector3 (CSBar.position.x, 46, CSBar.position.z);
 		GOlight.enabled = false;
-		yield return new WaitForSeconds(temp);
-		GameObject[] digitList = GameObject.FindGameObjectsWithTag("digit");
+		yield return new WaitForSeconds(delay);
 		int index=0;
-		GameObject[] digits=digitList;
+		GameObject[] digits=GameObject.FindGameObjectsWithTag("digit");
 		int count=digits.Length;
 		while(index<count)
 		{
