@@ -1,4 +1,4 @@
-// The menu's level select and options, and the six mends of commit 3f5092f.
+// The menu's level select and options, and the rules that the level end, running, the wiper, sound and the tutorial zombie rest on.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -56,7 +56,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Mend1_AFreshLevelDoesNotClearOnItsFirstFramesButPastItsEnd()
+	public void AFreshLevelDoesNotClearOnItsFirstFramesButPastItsEnd()
 	{
 		var h = Game.NewGame();
 		var p = h.scene.player;
@@ -69,7 +69,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Mend2_TheStoreStaysOpenUntilThePlayerWalksPastItsEnd()
+	public void TheStoreStaysOpenUntilThePlayerWalksPastItsEnd()
 	{
 		var h = Game.Ready();
 		var p = h.scene.player;
@@ -85,7 +85,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Mend3_RunningLeftMovesFromMidLevelAndStopsAtTheLevelStart()
+	public void RunningLeftMovesFromMidLevelAndStopsAtTheLevelStart()
 	{
 		var h = Game.Ready();
 		var p = h.scene.player;
@@ -97,7 +97,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Mend4_TheWiperSweepsTowardMinusXAndStopsAtItsEnd()
+	public void TheWiperSweepsTowardMinusXAndStopsAtItsEnd()
 	{
 		var h = Game.Ready();
 		var wiper = h.scene.player.wiper;
@@ -110,7 +110,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Mend5_SoundOnRestoresTheCarDoorSound()
+	public void SoundOnRestoresTheCarDoorSound()
 	{
 		var h = Game.Start();
 		h.scene.menu.soundOff();
@@ -120,7 +120,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Mend6_TheTutorialGivesFreshValuesToTheZombieItRaisesInSlot0()
+	public void TheTutorialGivesFreshValuesToTheZombieItRaisesInSlot0()
 	{
 		var h = Game.Start();
 		var p = h.scene.player;
