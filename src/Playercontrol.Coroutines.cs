@@ -1,14 +1,14 @@
 /*
- * The player's coroutines as generators: the death screen, the level banner and the tutorial.
- * The tutorial plays a fixed script by writing the same button flags that real input would set, so
- * the player logic reacts as if someone were playing. DemoGenerator is a generator, and each
- * enumeration of it builds a fresh Enumerator. Each call to its MoveNext runs one numbered step against the
- * shared Playercontrol: it presses or releases a button, moves that button's graphic, spawns hint
- * balloons or raises a zombie, then yields a WaitForSeconds that sets the pause before the next
- * step. The steps must run in order, because later ones depend on state set earlier, such as the
- * zombie raised before the firing burst or doorAnim found when entering the house. The last step
- * fades out, returns to the menu and clears demoMode. DeathScreenGenerator follows the same generator
- * pattern and creates an Enumerator that keeps its Playercontrol.
+ * The player's coroutines as generators: the death screen, the level banner and the tutorial. The
+ * tutorial plays a fixed script by writing the same button flags that real input would set, so the
+ * player logic reacts as if someone were playing. DemoGenerator is a generator, and each
+ * enumeration of it builds a fresh Enumerator. Each call to its MoveNext runs one numbered step
+ * against the shared Playercontrol: it presses or releases a button, moves that button's graphic,
+ * spawns hint balloons or raises a zombie, then yields a WaitForSeconds that sets the pause before
+ * the next step. The steps must run in order, because later ones depend on state set earlier, such
+ * as the zombie raised before the firing burst or doorAnim found when entering the house. The last
+ * step fades out, returns to the menu and clears demoMode. DeathScreenGenerator follows the same
+ * generator pattern and creates an Enumerator that keeps its Playercontrol.
  */
 using UnityEngine;
 using System.Collections;

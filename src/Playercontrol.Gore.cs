@@ -5,7 +5,8 @@
  * motion. The queue is five parallel collections (shells, shellsX, shellsY, shellsSpin,
  * shellsMaterial), and each gets exactly one Push per piece in the same order, so the nth entries
  * of all five describe the same piece. Per-kind counters pick the next pooled object and wrap
- * around; they persist across calls, so these four methods and chainsawDeath share one rotation through each pool.
+ * around; they persist across calls, so these four methods and chainsawDeath share one rotation
+ * through each pool.
  */
 using UnityEngine;
 
